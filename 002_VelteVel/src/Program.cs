@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+using VelteVel.Views;
+
+namespace VelteVel
+{
+    public class Program
+    {
+        /// <summary>
+        /// Windows Forms requires STA for the UI thread, clipboard and common dialogs.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Blocks until the console window closes, then the process exits.
+            Application.Run(new ConsoleWindow());
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Microsoft.Vsa;
+namespace VelteVel
+{
+	public partial class JSProxyPACSite : IVsaSite
+	{
+		public JSProxyPACSite()
+		{
+		}
+	}
+}
