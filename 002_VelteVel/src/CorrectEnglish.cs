@@ -450,6 +450,14 @@ namespace VelteVel
                     frmConsole.Tag = tagArray;
                     // The console is modal; on return the clipboard is read for its result.
                     frmConsole.ShowDialog();
+                    // The console's domain owns what it put on the clipboard, and under Mono this domain
+                    // cannot read that (it waits forever); its Tag holds the same text, put on the
+                    // clipboard again from here.
+                    object[] objResult = frmConsole.Tag as object[];
+                    if (objResult != null && objResult[0] is string)
+                    {
+                        Clipboard.SetDataObject(new DataObject(CLIPBOARD_DATA_FORMAT, objResult[0]));
+                    }
                     IDataObject data = Clipboard.GetDataObject();
                     // If the console leaves the clipboard untouched, the RTF copied before opening
                     // it is still present and gets pasted back over the selection.

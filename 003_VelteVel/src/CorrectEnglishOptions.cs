@@ -154,6 +154,15 @@ namespace VelteVel
 		public const int LOAD_METHOD_NONE = 0;
 		public const int LOAD_METHOD_FILE = 1;
 
+		/// <summary>
+		/// Error display modes: grammar or word-choice feedback.
+		/// </summary>
+		public enum ErrorModeTypes
+		{
+			Grammar = 1,
+			WordChoice = 2
+		}
+
 		private static CorrectEnglishOptions m_Default;
 
 		public string CustomDictionaryFilePath;

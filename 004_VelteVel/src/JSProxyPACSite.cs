@@ -6,7 +6,7 @@ namespace VelteVel
     /// <summary>
     /// Represents a basic host site for the JScript.NET engine.
     /// </summary>
-    public class JSProxyPACSite : IVsaSite
+    public partial class JSProxyPACSite : IVsaSite
     {
         #region IVsaSite Members
 

@@ -12,8 +12,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Serialization;
 
 using VelteVel.AutoUpdate;
+using VelteVel.ConnectionHelper;
 
 namespace VelteVel.Update
 {
@@ -214,11 +216,8 @@ namespace VelteVel.Update
 
 			try
 			{
-				configPath = Environment.GetFolderPath(
-					Environment.SpecialFolder.ApplicationData);
-				
-				configPath = Path.Combine(configPath,
-					string.Format("Torsaren{0}CorrectEnglish", Path.DirectorySeparatorChar));
+				// the folder the console keeps CEConfig.xml in
+				VelteVel.Views.Utility.GetAppDataPath(out configPath, true);
 			}
 			catch (SecurityException)
 			{
@@ -226,7 +225,7 @@ namespace VelteVel.Update
 				MessageBox.Show("Not enough permission to access CorrectEnglish settings.", "Correct English");
 			}
 
-			if (configPath != null)
+			if (configPath != null && File.Exists(Path.Combine(configPath, "CEConfig.xml")))
 			{
 				//Load settings
 				XmlTextReader xmlReader = new XmlTextReader(File.OpenRead(Path.Combine(configPath, "CEConfig.xml")));
@@ -309,6 +308,20 @@ namespace VelteVel.Update
 				if (proxy != null)
 					updater.Proxy = proxy;
 				updater.ConnectionTimeout = ConnectionTimeout;
+
+				//The console saves its connection setting with the XmlSerializer
+				Stream stream = File.OpenRead(Path.Combine(configPath, "CEConfig.xml"));
+				CorrectEnglishOptions options = (CorrectEnglishOptions)new XmlSerializer(typeof(CorrectEnglishOptions)).Deserialize(stream);
+				stream.Close();
+				if (options.ConnectionSetting != null)
+				{
+					updater.ConnectionSetting = options.ConnectionSetting;
+					ConnectionUtility cu = ConnectionUtility.CreateInstance();
+					cu.ProxySetting = options.ConnectionSetting.ProxySetting;
+					cu.Initialize();
+					updater.Proxy = cu.GetAppProxy(new Uri(updater.Url));
+					cu.Release();
+				}
 			}
 		}
 
@@ -499,9 +512,8 @@ namespace VelteVel.Update
 			bool ok = true;
 			try
 			{
-				strPath =
-					Environment.GetFolderPath(
-						Environment.SpecialFolder.ApplicationData);
+				// the console reads update.log from its own data folder
+				VelteVel.Views.Utility.GetAppDataPath(out strPath, true);
 			}
 			catch (SecurityException)
 			{
@@ -511,7 +523,6 @@ namespace VelteVel.Update
 
 			if (ok)
 			{
-				strPath = Path.Combine(strPath, APP_PATH);
 				ok = CheckFileReadWritePermission(strPath);
 				if (!ok)
 				{
@@ -636,14 +647,14 @@ namespace VelteVel.Update
 					string strLine = null;
 					while((strLine = rd.ReadLine()) != null)
 					{
-						strB.Append(strLine);
+						strB.AppendLine(strLine);
 					}
 					rd.Close();
 				}
 				strB.AppendFormat("{0}|{1}|{2}", AppVersion, UpdateID, DateTime.Today);
 
 				StreamWriter wr = new StreamWriter(updatelog);
-				wr.Write(strB.ToString());
+				wr.WriteLine(strB.ToString());
 				wr.Flush();
 				wr.Close();
 			}

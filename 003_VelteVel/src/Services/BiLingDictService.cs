@@ -103,7 +103,7 @@ namespace VelteVel.Services
 					// the inner exception.
 					throw new VelteVel.Services.ServiceException
 						("Corrupt data.", e, "Corrupt data. Please try again.",
-						VelteVel.Services.CException.SeverityLevel.Error,
+						CException.SeverityLevel.Error,
 						"BiLingual");
 				}
 			}

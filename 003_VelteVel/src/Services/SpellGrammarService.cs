@@ -25,6 +25,10 @@ namespace VelteVel.Services
     public class SpellGrammarService : System.Web.Services.Protocols.SoapHttpClientProtocol, IWebService
 	{
 		private const string SERVICE_NAME = "Grammar";
+		/// <summary>
+		/// Error display mode of the grammar feedback.
+		/// </summary>
+		public const int MODE_ID = 1;
 		public event EventHandler ReceivingResult;
 
 		/// <summary>

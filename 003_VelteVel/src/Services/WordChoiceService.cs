@@ -17,6 +17,10 @@ namespace VelteVel.Services
 	public class WordChoiceService : IWebService
 	{
 		#region Members
+		/// <summary>
+		/// Error display mode of the word-choice feedback.
+		/// </summary>
+		public const int MODE_ID = 2;
         /// <summary>
         /// Passed as the service name on every ServiceException this wrapper raises.
         /// </summary>

@@ -420,6 +420,8 @@ namespace VelteVel.Views
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged (e);
+			if (this.m_fntItem == null)
+				return;
 
 			// The derived fonts are rebuilt from the new base font, and the scroll steps follow
 			// its height.

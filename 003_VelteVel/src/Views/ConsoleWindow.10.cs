@@ -13,7 +13,6 @@ namespace VelteVel.Views
 	using TXTextControl;
 	using VelteVel.Services;
 	using VelteVel;
-	using Torsaren.VwSupp;
 	
 	#endregion
 

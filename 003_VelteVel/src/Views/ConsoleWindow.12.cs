@@ -11,8 +11,6 @@ using Microsoft.Win32;
 using System.Net;
 using System.Resources;
 using log4net;
-using VelteVel.Logging.Log4net;
-using VelteVel.CEDOC;
 using VelteVel.ConnectionHelper;
 
 namespace VelteVel.Views

@@ -12,9 +12,7 @@ using System.Windows.Forms;
 using TXTextControl;
 using VelteVel;
 using VelteVel.AutoUpdate;
-using VelteVel.Log;
 using VelteVel.Services;
-using Torsaren.Utility.WS.CorrectEnglish;
 using log4net;
 
 namespace VelteVel.Views

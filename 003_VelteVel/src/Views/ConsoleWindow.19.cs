@@ -21,7 +21,7 @@ using System.Security.Permissions;
 using log4net;
 
 using VelteVel.Services;
-using VelteVel.Services.RevisionTipsService;
+using static VelteVel.Services.RevisionTipsService;
 using VelteVel.ConnectionHelper;
 using VelteVel.Views;
 using VelteVel.Views.Templates;

@@ -4,13 +4,8 @@ using System.Drawing;
 using System.Resources;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using Torsaren;
-using VelteVel.Controllers;
-using VelteVel.Utilities;
-using Foundation.Socket;
 using log4net;
 using TXTextControl;
-using TCPWordCheck;
 
 namespace VelteVel.Views
 {

@@ -8,9 +8,6 @@ using System.Web;
 
 using TXTextControl;
 
-using VelteVel.Engine;
-using VelteVel.Engine.SchoolCenter;
-using VelteVel.Business;
 
 namespace VelteVel.Views
 {

@@ -9,22 +9,12 @@ using System.Text;
 using System.Drawing;
 using System.ComponentModel;
 
-using VelteVel.TextCheck;
-using VelteVel.UI.ListView;
-using VelteVel.UI.ToolTip;
-using VelteVel.UI.InfoBox;
-using VelteVel.UI.ErrorInfo;
-using VelteVel.UI.PageSetup;
 using VelteVel.Views.Licensing;
 using VelteVel.Licensing;
-using VelteVel.Tasks;
-using VelteVel.Util;
-using VelteVel.Parsers;
 using VelteVel.Services;
 using VelteVel.Views.Templates;
 
 using TXTextControl;
-using Updater;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -261,7 +251,7 @@ namespace VelteVel.Views
 			
 			try
 			{
-				Utility.SaveSettings(this.ApplicationOptions, this.GetConfigFilePath());
+				Utility.SaveSettings(ApplicationOptions, this.GetConfigFilePath());
 			}
 			catch (UtilityException ue)
 			{
@@ -391,7 +381,7 @@ namespace VelteVel.Views
 			}
 			
 			LicenseValidator lv = LicenseValidator.CreateInstance();
-			lv.ConnectionSetting = this.ApplicationOptions.ConnectionSetting;
+			lv.ConnectionSetting = ApplicationOptions.ConnectionSetting;
 			
 			LicenseValidator.LicInfo info = null;
 			// If CheckLocal throws, the result stays 0. That follows the same missing-licence path
@@ -416,7 +406,7 @@ namespace VelteVel.Views
 				case -3:
 					LicenseInputView wndLicense = new LicenseInputView();
 					string strEmail = null;
-					if (this.ApplicationOptions.UserEmail != null)
+					if (ApplicationOptions.UserEmail != null)
 					{
 						try
 						{
@@ -453,7 +443,7 @@ namespace VelteVel.Views
 					break;
 				case 0:
 					string strOrderID = null;
-					if (this.ApplicationOptions.OrderID != null)
+					if (ApplicationOptions.OrderID != null)
 					{
 						try
 						{
@@ -520,14 +510,14 @@ namespace VelteVel.Views
 			try
 			{
 				Dictionary dictionary = Dictionary.Instance;
-				dictionary.DictionaryFilePath = this.ApplicationOptions.CustomDictionaryFilePath;
+				dictionary.DictionaryFilePath = ApplicationOptions.CustomDictionaryFilePath;
 			}
 			catch{}
 
 			// AutoSave window
-			if(this.ApplicationOptions.AutoBackupInterval >= 60000 && this.ApplicationOptions.AutoBackupInterval <= 7200000)
+			if(ApplicationOptions.AutoBackupInterval >= 60000 && ApplicationOptions.AutoBackupInterval <= 7200000)
 			{
-				this.m_timerAutoBackup = new System.Threading.Timer(new System.Threading.TimerCallback(this.AutoSaveCallback), null, this.ApplicationOptions.AutoBackupInterval, this.ApplicationOptions.AutoBackupInterval);
+				this.m_timerAutoBackup = new System.Threading.Timer(new System.Threading.TimerCallback(this.AutoSaveCallback), null, ApplicationOptions.AutoBackupInterval, ApplicationOptions.AutoBackupInterval);
 			}
 			else
 			{
@@ -553,7 +543,7 @@ namespace VelteVel.Views
 
 			this.ResetStatistics();
 
-			if(this.ApplicationOptions.DisplayGreeting)
+			if(ApplicationOptions.DisplayGreeting)
 			{
 				SplashView svGreeting = new SplashView();
 				svGreeting.ShowDialog(this);
@@ -591,7 +581,7 @@ namespace VelteVel.Views
 			string strUserField = null;
 			string strOrderID = null;
 
-			if(this.ApplicationOptions.UserEmail == null || this.ApplicationOptions.UserEmail.Length == 0)
+			if(ApplicationOptions.UserEmail == null || ApplicationOptions.UserEmail.Length == 0)
 			{
 				TrialViewInitial wndTrial = new TrialViewInitial();
 				int intDaysRemaining = lv.CheckTrialExpiration();
@@ -627,8 +617,8 @@ namespace VelteVel.Views
 						case TrialView.UserActions.Register:
 							strUserName = wndTrial.UserName;
 							strUserEmail = wndTrial.UserEmail;
-							strUserCountry = this.ApplicationOptions.UserCountry = wndTrial.UserCountry;
-							strUserField = this.ApplicationOptions.UserField = wndTrial.UserField;
+							strUserCountry = ApplicationOptions.UserCountry = wndTrial.UserCountry;
+							strUserField = ApplicationOptions.UserField = wndTrial.UserField;
 							strOrderID = wndTrial.OrderID;
 							blnSetUserInfo = true;
 							blnRegister = true;
@@ -636,8 +626,8 @@ namespace VelteVel.Views
 						case TrialView.UserActions.ContinueTrial:
 							strUserName = wndTrial.UserName;
 							strUserEmail = wndTrial.UserEmail;
-							strUserCountry = this.ApplicationOptions.UserCountry = wndTrial.UserCountry;
-							strUserField = this.ApplicationOptions.UserField = wndTrial.UserField;
+							strUserCountry = ApplicationOptions.UserCountry = wndTrial.UserCountry;
+							strUserField = ApplicationOptions.UserField = wndTrial.UserField;
 							strOrderID = wndTrial.OrderID;
 							blnSetUserInfo = true;
 							// The user details are captured before this second dialog. Going Back,
@@ -679,13 +669,13 @@ namespace VelteVel.Views
 					// Save User Info
 					try
 					{
-						this.ApplicationOptions.UserName = Utility.EncryptText(strUserName);
-						this.ApplicationOptions.UserEmail = Utility.EncryptText(strUserEmail);
+						ApplicationOptions.UserName = Utility.EncryptText(strUserName);
+						ApplicationOptions.UserEmail = Utility.EncryptText(strUserEmail);
 						if (strOrderID != null && strOrderID.Trim() != string.Empty)
 						{
-							this.ApplicationOptions.OrderID = Utility.EncryptText(strOrderID);
+							ApplicationOptions.OrderID = Utility.EncryptText(strOrderID);
 						}
-						Utility.SaveSettings(this.ApplicationOptions, this.GetConfigFilePath());
+						Utility.SaveSettings(ApplicationOptions, this.GetConfigFilePath());
 					}
 					catch (UtilityException ue)
 					{
@@ -770,16 +760,16 @@ namespace VelteVel.Views
 
 			// The stored values are decrypted only when a user name is stored. A value that fails
 			// to decrypt stays null.
-			if (this.ApplicationOptions.UserName != null)
+			if (ApplicationOptions.UserName != null)
 			{
 				try
 				{
-					strUserEmail = Utility.DecryptText(this.ApplicationOptions.UserEmail);
+					strUserEmail = Utility.DecryptText(ApplicationOptions.UserEmail);
 				}
 				catch {}
 				try
 				{
-					strOrderID = Utility.DecryptText(this.ApplicationOptions.OrderID);
+					strOrderID = Utility.DecryptText(ApplicationOptions.OrderID);
 				}
 				catch {}
 			}
@@ -824,12 +814,12 @@ namespace VelteVel.Views
 				{
 					try
 					{
-						this.ApplicationOptions.ConnectionSetting = wndLicense.ConnectionSetting;
+						ApplicationOptions.ConnectionSetting = wndLicense.ConnectionSetting;
 						if (wndLicense.Phase1Data.OrderID != null && wndLicense.Phase1Data.OrderID.Trim() != string.Empty)
 						{
-							this.ApplicationOptions.OrderID = Utility.EncryptText(wndLicense.Phase1Data.OrderID);
+							ApplicationOptions.OrderID = Utility.EncryptText(wndLicense.Phase1Data.OrderID);
 						}
-						Utility.SaveSettings(this.ApplicationOptions, this.GetConfigFilePath());
+						Utility.SaveSettings(ApplicationOptions, this.GetConfigFilePath());
 					}
 					catch (UtilityException ue)
 					{

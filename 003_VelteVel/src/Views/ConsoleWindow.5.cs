@@ -23,9 +23,7 @@ namespace VelteVel.Views
 
     using log4net;
 
-    using Vwsupp;
     using TXTextControl;
-    using TXTextControl.DocumentServer;
 
     using VelteVel;
     using VelteVel.Update;

@@ -9,15 +9,12 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 
-using CorrectEnglish.Transact4;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using Microsoft.JScript;
 using Microsoft.Vsa;
 
-using vwSupp;
 
-using VelteVel.Serializer;
 using VelteVel.ConnectionHelper;
 using VelteVel.Services;
 

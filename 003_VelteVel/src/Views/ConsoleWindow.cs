@@ -17,10 +17,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using VelteVel;
 using VelteVel.AutoUpdate;
-using VelteVel.Converters;
-using VelteVel.License;
 using TX = TXTextControl;
-using TXSpell = TXTextControl.Spell;
 using log4net;
 
 
@@ -340,7 +337,7 @@ namespace VelteVel.Views {
 		private bool m_blnProcessTextProperties = true;
 		private bool m_blnChangeTabWhenTaskSelected = false;
 
-		private bool m_blnAddInMode = true;
+		private bool m_blnAddInMode = false;
 
 		private bool m_blnDisplayingPopupError = false;
 		private bool m_blnAllServicesTurnedOffStatus = false;
@@ -504,6 +501,119 @@ namespace VelteVel.Views {
 		#region Constructors and Main function.
 
 		/// <summary>
+		/// Builds the window and sets up what the rest of the class reads: the application data
+		/// folder and the log, the settings loaded from CEConfig.xml, the resource strings, the
+		/// rule sets with their error lists, the timers, the exception handlers, the side bar
+		/// tabs and the state of the web connection.
+		/// </summary>
+		public ConsoleWindow() {
+			m_dtStartTime = DateTime.Now;
+			components = new System.ComponentModel.Container();
+
+			// Application data folder, the auto-save folder inside it and the log file.
+			m_blnCanReadWriteAppData = Utility.GetAppDataPath(out m_strApplicationDataPath, false);
+			m_strAutoSaveBaseDirectory = Path.Combine(m_strApplicationDataPath, "AutoSave");
+			if (m_blnCanReadWriteAppData) {
+				Directory.CreateDirectory(m_strAutoSaveBaseDirectory);
+				log4net.Appender.FileAppender appender = new log4net.Appender.FileAppender();
+				appender.File = Path.Combine(m_strApplicationDataPath, LogFileName);
+				appender.Layout = new log4net.Layout.PatternLayout("%date [%thread] %-5level %logger - %message%newline");
+				appender.ActivateOptions();
+				log4net.Config.BasicConfigurator.Configure(appender);
+			}
+			CEApplication.ApplicationDataPath = m_strApplicationDataPath;
+
+			ResMisc = new System.Resources.ResourceManager("VelteVel.Views.Resources.MiscUILabels", typeof(ConsoleWindow).Assembly);
+			ResErrMessages = new System.Resources.ResourceManager("VelteVel.Views.Resources.ErrorMessages", typeof(ConsoleWindow).Assembly);
+
+			// Settings: the user's file when there is one, else the defaults with the built-in rules.
+			try {
+				ApplicationOptions = Utility.LoadSettings(GetConfigFilePath());
+			} catch (Exception ex) {
+				log.Error("Cannot load configuration", ex);
+			}
+			if (ApplicationOptions == null) {
+				ApplicationOptions = new CorrectEnglishOptions();
+				ApplicationOptions.GrammarRuleSets = Utility.LoadDefaultGrammarRuleSets();
+				ApplicationOptions.WordChoiceRuleSets = Utility.LoadDefaultWordChoiceRuleSets();
+			}
+			if (ApplicationOptions.ConnectionSetting == null)
+				ApplicationOptions.ConnectionSetting = new VelteVel.ConnectionHelper.ConnectionSetting();
+			CEApplication.ApplicationOptions = ApplicationOptions;
+			CheckConfig();
+
+			GrammarRuleSets = ApplicationOptions.GrammarRuleSets;
+			WordChoiceRuleSets = ApplicationOptions.WordChoiceRuleSets;
+			m_GrammarErrors = CreateErrorSets(GrammarRuleSets);
+			m_WordChoiceErrors = CreateErrorSets(WordChoiceRuleSets);
+
+			m_lstRanges = new ArrayList();
+			m_lstFeedbacks = new ArrayList();
+			m_lstIgnoredFeedbacks = new ArrayList();
+			m_htTextFieldsForUndoRedo = new Hashtable();
+			SUPPORTED_FILE_FORMATS = new string[] { ".rtf", ".doc", ".txt", ".pdf" };
+			m_clrItemIgnored = Color.LightGray;
+			m_clrItemUpdated = Color.LightGreen;
+
+			m_exhandlerStartUp = new ExceptionHandler();
+			m_exhandlerStartUp.ExceptionAdded += new EventHandler(exhandler_ExceptionAdded);
+			m_exhandlerStartUp.SevereException += new ExceptionHandler.SevereExceptionHandler(exhandler_SevereException);
+			m_exhandlerServices = new ExceptionHandler();
+			m_exhandlerServices.ExceptionAdded += new EventHandler(exhandler_ExceptionAdded);
+			m_exhandlerServices.SevereException += new ExceptionHandler.SevereExceptionHandler(exhandler_SevereException);
+
+			InitializeComponent();
+
+			m_timerPopupError = new System.Windows.Forms.Timer(components);
+			m_timerPopupError.Interval = Math.Max(1, ApplicationOptions.TooltipPopupDelay);
+			m_timerPopupError.Tick += new EventHandler(m_timerPopupError_Tick);
+			m_timerPopupArrow = new System.Windows.Forms.Timer(components);
+			m_timerPopupArrow.Interval = 300;
+			m_timerPopupArrow.Tick += new EventHandler(m_timerPopupArrow_Tick);
+			m_timerTooltipDuration = new System.Windows.Forms.Timer(components);
+			m_timerTooltipDuration.Interval = 5000;
+			m_timerTooltipDuration.Tick += new EventHandler(m_timerPopupDuration_Tick);
+
+			// Side bar tabs, each showing its own panel.
+			m_PanelTabs = new System.Windows.Forms.Panel[] { panelStyles, panelGrammarSpelling, panelWritingRevision, panelWordChoice, panelReference };
+			string[] strTabs = new string[] { "DOCUMENT", "GRAMMAR & STYLE", "WRITING & REVISION", "WORD CHOICE", "REFERENCE" };
+			for (int i = 0; i < strTabs.Length; i++) {
+				TabButton.Button button = new TabButton.Button(ResMisc.GetString(strTabs[i]));
+				button.Tag = m_PanelTabs[i];
+				tabbuttonNavigation.Buttons.Add(button);
+			}
+
+			pagedocsetup.RetrievingTextInformation += new EventHandler(pagedocsetup_RetrievingTextInformation);
+			pagedocsetup.RetrievedTextInformation += new EventHandler(pagedocsetup_RetrievedTextInformation);
+
+			string strConnectionMessages;
+			m_blnWebConnectionValid = CheckConnection(out strConnectionMessages);
+			if (strConnectionMessages != string.Empty)
+				m_exhandlerStartUp.AddException(strConnectionMessages, null, null, ExceptionHandler.SeverityLevel.Error);
+		}
+
+		/// <summary>
+		/// One error set for each rule set, holding one error list for each of its rules.
+		/// </summary>
+		private static ErrorSet[] CreateErrorSets(RuleSet[] ruleSets) {
+			if (ruleSets == null)
+				return null;
+			ErrorSet[] errorSets = new ErrorSet[ruleSets.Length];
+			for (int i = 0; i < ruleSets.Length; i++) {
+				errorSets[i] = new ErrorSet();
+				errorSets[i].RuleSet = ruleSets[i];
+				int intRuleCount = ruleSets[i].Rules == null ? 0 : ruleSets[i].Rules.Length;
+				errorSets[i].Errors = new ErrorData[intRuleCount];
+				for (int j = 0; j < intRuleCount; j++) {
+					errorSets[i].Errors[j] = new ErrorData();
+					errorSets[i].Errors[j].ErrorSet = errorSets[i];
+					errorSets[i].Errors[j].Rule = ruleSets[i].Rules[j];
+				}
+			}
+			return errorSets;
+		}
+
+		/// <summary>
 		/// Runs once per process, before the first use of ConsoleWindow. The help file path is
 		/// built beside the executing assembly. Each image is loaded from an embedded resource
 		/// whose name must match exactly. If a name does not match, GetManifestResourceStream
@@ -534,11 +644,10 @@ namespace VelteVel.Views {
 		private void InitializeServices() {
 			#region Services and their URL.
 			// Runs only once per window: after the first full pass the flag turns later calls into
-			// no-ops. The services are registered with the process-wide factory instance, so this
-			// local factory hides the field of the same name, and that field is never assigned
-			// here.
+			// no-ops. The services are registered with the process-wide factory instance, which
+			// the field of the same name keeps for every later service call.
 			if (m_blnServiceInitialized) return;
-			VelteVel.Services.ServiceFactory factory = VelteVel.Services.ServiceFactory.GetInstance();
+			factory = VelteVel.Services.ServiceFactory.GetInstance();
 			
 			// Service URL.
 			string[] strURLs = new string[] { "http://service.example/iws/services/Grammar",

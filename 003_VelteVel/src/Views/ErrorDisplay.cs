@@ -3,11 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ExceptionHandler;
+using static VelteVel.Views.ExceptionHandler;
 using System.Net;
 using System.Reflection;
 
-using Torsaren;
 using VelteVel;
 
 namespace VelteVel.Views

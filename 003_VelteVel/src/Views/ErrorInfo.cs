@@ -147,6 +147,19 @@ namespace VelteVel.Views
             object Sender, TopicEventArgs te);
 
         /// <summary>
+        /// <b>機能：</b>アイテムのコントロールの初期化<br/>
+        /// <b>備考：</b>一覧、タイトルのフォントと項目の文字列のフォーマットを作る<br/>
+        /// </summary>
+        public ErrorInfo()
+        {
+            m_lstTopics = new ArrayList();
+            m_lstTopicData = new ArrayList();
+            m_strfmtItemText = new StringFormat();
+            InitializeComponent();
+            m_fntTitle = new Font(this.Font, FontStyle.Bold);
+        }
+
+        /// <summary>
         /// <b>機能：</b>アイテムのコントロールの終了<br/>
         /// <b>備考：</b>なし<br/>
         /// <param name="disposing">Designerが開始するかどうか</param>

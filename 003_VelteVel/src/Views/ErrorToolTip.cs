@@ -107,6 +107,15 @@ namespace VelteVel.Views
 		/// </summary>
 		public ErrorTooltip()
 		{
+			// Title bar, its buttons and the anchors, which the first resize already uses.
+			m_Anchors = new Anchor[8];
+			m_fntTitle = new Font(this.Font, FontStyle.Bold);
+			m_strfmtTitle = new StringFormat();
+			m_strfmtTitle.Alignment = StringAlignment.Center;
+			m_strfmtTitle.LineAlignment = StringAlignment.Center;
+			m_rcTitle.Height = 28;
+			m_rcButtonPrevious = new Rectangle(9, 5, 12, 12);
+			m_rcButtonNext = m_rcButtonClose = m_rcButtonPrevious;
 			//
 			// Required for Windows Form Designer support
 			//
@@ -447,6 +456,8 @@ namespace VelteVel.Views
 			{
 				Graphics g;
 				m_rcTitle.Width = this.Width;
+				m_rcButtonNext.X = this.Width - 44;
+				m_rcButtonClose.X = this.Width - 23;
 				if( m_ImageTopBarBack != null )
 					m_ImageTopBarBack.Dispose();
 
@@ -879,6 +890,21 @@ namespace VelteVel.Views
 			base.OnMouseUp (e);
 			if( this.m_blnMoveControl )
 				this.m_blnMoveControl = false;
+			else if( this.m_rcButtonClose.Contains (e.X,e.Y ) )
+				HideTooltip(true);
+			else if( this.m_rcButtonPrevious.Contains (e.X,e.Y ) && MoveToPreviousErrorRange != null )
+				MoveToPreviousErrorRange(this,EventArgs.Empty );
+			else if( this.m_rcButtonNext.Contains (e.X,e.Y ) && MoveToNextErrorRange != null )
+				MoveToNextErrorRange(this,EventArgs.Empty );
+		}
+		/// <summary>
+		/// Raise TitlebarDoubleClicked on a double click in the title bar.
+		/// </summary>
+		protected override void OnMouseDoubleClick(MouseEventArgs e)
+		{
+			base.OnMouseDoubleClick (e);
+			if( this.m_rcTitle.Contains (e.X,e.Y ) && TitlebarDoubleClicked != null )
+				TitlebarDoubleClicked(this,EventArgs.Empty );
 		}
 		/// <summary>
 		/// Ensures the functionality of different buttons.

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Torsaren;
 using VelteVel;
 
 namespace VelteVel.Views
@@ -71,6 +70,11 @@ namespace VelteVel.Views
 		{
 			if( ItemEnter != null )
 				ItemEnter(this, ie);
+		}
+
+		public ItemContainer()
+		{
+			InitializeComponent();
 		}
 
 		private void InitializeComponent()

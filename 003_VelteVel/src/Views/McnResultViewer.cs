@@ -636,6 +636,8 @@ namespace VelteVel.Views
     protected override void OnFontChanged(EventArgs e)
     {
       base.OnFontChanged (e);
+      if( m_fntItem == null )
+        return;
       m_fntItem.Dispose();
       m_fntItem = new Font(Font, FontStyle.Bold);
       m_fntGloss.Dispose();

@@ -191,11 +191,11 @@ namespace VelteVel.Views {
 				return;
 
 			// Raise the event informing the containment window that we're about to update the Paragraph Styles.
-			if( ba != null ) {
-				// The host is told before any style is removed. Listeners run in this order: ba
-				// before the changes, az after the new styles are added, and bb after the list is
+			if( RetrievingTextInformation != null ) {
+				// The host is told before any style is removed. Listeners run in this order: RetrievingTextInformation
+				// before the changes, StyleUpdated after the new styles are added, and RetrievedTextInformation after the list is
 				// rebuilt.
-				ba( this, EventArgs.Empty );
+				RetrievingTextInformation( this, EventArgs.Empty );
 			}
 
 			// Make a StyleCollection of the APA styles to create.
@@ -258,10 +258,10 @@ namespace VelteVel.Views {
 						m_TextControl.ParagraphStyles.Add(objParagraphStyle);
 				}
 				// Raise the event informing the containment window that we've completed to update the Paragraph Styles.
-				if( az != null ) {
-					// Raised only when the factory returned styles. bb below is raised in every
+				if( StyleUpdated != null ) {
+					// Raised only when the factory returned styles. RetrievedTextInformation below is raised in every
 					// case.
-					az( this, EventArgs.Empty );
+					StyleUpdated( this, EventArgs.Empty );
 				}
 			}
 
@@ -270,8 +270,8 @@ namespace VelteVel.Views {
 			PopulateStyles();
 
 			// Raise the event informing the containment window that we've completed to update the Paragraph Styles.
-			if( bb != null ) {
-				bb( this, EventArgs.Empty );
+			if( RetrievedTextInformation != null ) {
+				RetrievedTextInformation( this, EventArgs.Empty );
 			}
 
 		}

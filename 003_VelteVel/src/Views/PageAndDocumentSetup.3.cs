@@ -266,8 +266,8 @@ namespace VelteVel.Views
             if(m_TextControl.ParagraphStyles == null)
                 return;
 
-            if (this.ba != null)
-                this.ba.Invoke(this, EventArgs.Empty);
+            if (this.RetrievingTextInformation != null)
+                this.RetrievingTextInformation.Invoke(this, EventArgs.Empty);
 
             this.lnkCheckStyle.Enabled = true;
 
@@ -399,15 +399,15 @@ namespace VelteVel.Views
                         m_TextControl.ParagraphStyles.Add(oPSGuideline);
                     }
                 }
-                if (this.az != null)
-                    this.az.Invoke(this, EventArgs.Empty);
+                if (this.StyleUpdated != null)
+                    this.StyleUpdated.Invoke(this, EventArgs.Empty);
             }
             // The list is redrawn for every selection, including "Custom", where no defaults are
             // added.
             PopulateStyles();
             
-            if (this.bb != null)
-                this.bb.Invoke(this, EventArgs.Empty);
+            if (this.RetrievedTextInformation != null)
+                this.RetrievedTextInformation.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -557,16 +557,16 @@ namespace VelteVel.Views
 
                 if(selection != null)
                 {
-                    if (this.ba != null)
-                        this.ba.Invoke(this, EventArgs.Empty);
+                    if (this.RetrievingTextInformation != null)
+                        this.RetrievingTextInformation.Invoke(this, EventArgs.Empty);
 
                     // Counting usages moves the text selection, so this call is bracketed by the
                     // same handler invocations used around the scan in the guide change.
                     System.Collections.IList ReferencePlaceholderSelections = 
                         GetParagraphRanges((selection.Style).Name);
 
-                    if (this.bb != null)
-                        this.bb.Invoke(this, EventArgs.Empty);
+                    if (this.RetrievedTextInformation != null)
+                        this.RetrievedTextInformation.Invoke(this, EventArgs.Empty);
                     
                     if(ReferencePlaceholderSelections.Count > 0)
                     {
@@ -614,8 +614,8 @@ namespace VelteVel.Views
                 TXTextControl.ParagraphStyle newStyle = dlg.ParagraphStyle;
                 m_TextControl.ParagraphStyles.Add(newStyle);
                 this.PopulateStyles();
-                if (this.az != null)
-                    this.az.Invoke(this, EventArgs.Empty);
+                if (this.StyleUpdated != null)
+                    this.StyleUpdated.Invoke(this, EventArgs.Empty);
             }
         }
 

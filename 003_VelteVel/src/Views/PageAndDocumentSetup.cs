@@ -4,11 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
-using VelteVel.DTO;
-using VelteVel.Libs;
-using VelteVel.Properties;
-using VelteVel.Utils;
-using LorraTo.TextControl;
 
 namespace VelteVel.Views
 {

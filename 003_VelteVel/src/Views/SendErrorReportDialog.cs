@@ -456,12 +456,12 @@ namespace VelteVel.Views
 			// add error report content to content textbox
 			txtContent.Text = Utility.GetTextFromErrors(m_lstErrors);
 
-			ArrayList lstReportFiles = Utility.GetReportFilesFromErrors(m_lstErrors);
+			ArrayList lstFiles = Utility.GetReportFilesFromErrors(m_lstErrors);
 
 			this.lstReportFiles.BeginUpdate();
-			for (int i = 0; i < lstReportFiles.Count; i++)
+			for (int i = 0; i < lstFiles.Count; i++)
 			{
-				string strPath = lstReportFiles[i] as string;
+				string strPath = lstFiles[i] as string;
 				if (strPath != null)
 				{
 					this.lstReportFiles.Items.Add(

@@ -88,7 +88,7 @@ namespace VelteVel.Views
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(SplashView));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashView));
             this.txtInfo = new System.Windows.Forms.RichTextBox();
             this.picTop = new System.Windows.Forms.PictureBox();
             this.btnClose = new CEButton();

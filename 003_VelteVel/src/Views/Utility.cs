@@ -23,7 +23,7 @@ using VelteVel.Services;
 using VelteVel.ConnectionHelper;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace VelteVel.Views
 {
@@ -584,7 +584,7 @@ namespace VelteVel.Views
 				// The serialized int value is turned back into a Color here because Color itself
 				// is not stored by the XmlSerializer.
 				settings.RuleOverlapColor = Color.FromArgb(settings.RuleOverlapColorValue);
-				settings.OptionLoadMethod = CEOptionLoadMethod.Custom;
+				settings.OptionLoadMethod = CorrectEnglishOptions.LOAD_METHOD_FILE;
 			}
 
 			return settings;

@@ -631,11 +631,11 @@ namespace VelteVel.Views
 
 		private void lnkActivateProducts_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			// The activation request is delegated to whatever handler is attached to bd. With none
+			// The activation request is delegated to whatever handler is attached to RequestRegistration. With none
 			// attached, the click does nothing.
-			if (bd != null )
+			if (RequestRegistration != null )
 			{
-				bd(this, EventArgs.Empty); 
+				RequestRegistration(this, EventArgs.Empty); 
 			}
 		}
 
@@ -841,8 +841,8 @@ namespace VelteVel.Views
 
 		private void GetRegisteredProductList(object param)
 		{
-			Licensing.LicenseValidator license = Licensing.LicenseValidator.CreateInstance(); 
-			Licensing.Product[] products = null;
+			VelteVel.Licensing.LicenseValidator license = VelteVel.Licensing.LicenseValidator.CreateInstance(); 
+			VelteVel.Licensing.Product[] products = null;
 
 			try
 			{
@@ -858,7 +858,7 @@ namespace VelteVel.Views
 
 		private void GetRegisteredProductListComplete(object param)
 		{
-			Licensing.Product[] products = param as Licensing.Product[]; 
+			VelteVel.Licensing.Product[] products = param as VelteVel.Licensing.Product[]; 
 			lblRegisteredProducts.Text = "Products registered for this key";
 
 			lstboxRegisteredProducts.BeginUpdate(); 

@@ -99,6 +99,13 @@ namespace VelteVel.Views
 			}
 		}
 
+		public iSeekDisplay()
+		{
+			m_brushTopBar = new SolidBrush(SystemColors.ControlDark);
+			InitializeComponent();
+			m_fntPageLinks = new Font(Font, FontStyle.Bold);
+		}
+
 		public iSeekSearchResult Result
 		{
 			get { return m_Result; }

@@ -6,6 +6,7 @@ namespace VelteVel.AutoUpdate
     using System.Collections;
     using System.Security.Cryptography;
     using System.Diagnostics;
+    using VelteVel.ConnectionHelper;
 
     /// <summary>
     /// UpdateFileInfo class used to pass the information from the AutoUpdate
@@ -244,6 +245,7 @@ namespace VelteVel.AutoUpdate
         private int m_intConnectionTimeout = 300000; // milliseconds
         private AutoUpdateWSService m_Service = new AutoUpdateWSService();
         private IWebProxy m_Proxy;
+        private ConnectionSetting m_ConnectionSetting = new ConnectionSetting();
 
         /// <summary>
         /// Download path.
@@ -297,6 +299,15 @@ namespace VelteVel.AutoUpdate
         }
 
         /// <summary>
+        /// Gets or sets the connection setting the downloader uses.
+        /// </summary>
+        public ConnectionSetting ConnectionSetting
+        {
+            get { return m_ConnectionSetting; }
+            set { m_ConnectionSetting = value; }
+        }
+
+        /// <summary>
         /// Default constructor.
         /// </summary>
         public Updater()
@@ -308,7 +319,7 @@ namespace VelteVel.AutoUpdate
         /// </summary>
         public UpdateInfo[] GetUpdates(String strAppVersion, String strLanguage, String strLicenseKey)
         {
-            return (UpdateInfo[])Util.GetObjectsFromXml(typeof(UpdateInfo), m_Service.GetUpdates(strAppVersion, strLanguage, strLicenseKey));
+            return (UpdateInfo[])Util.GetObjectsFromXml(typeof(UpdateInfo), m_Service.GetUpdates(strAppVersion, strLicenseKey, strLanguage));
         }
 
         public UpdateFileInfo[] GetUpdateFileInfos(String strUpdateID)
@@ -338,6 +349,7 @@ namespace VelteVel.AutoUpdate
                 dc.Proxy = m_Proxy;
             }
             dc.ConnectionTimeout = m_intConnectionTimeout;
+            dc.ConnectionSetting = m_ConnectionSetting;
 
             // DO NOT USE RESUME!
             dc.UseResume = false;

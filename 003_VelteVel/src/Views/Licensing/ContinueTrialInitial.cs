@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VelteVel.Models.Diagnostics;
 #endregion
 
 namespace VelteVel.Views.Licensing 

@@ -13,8 +13,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Torsaren;
-using VelteVel.Controls;
 
 
 #endregion

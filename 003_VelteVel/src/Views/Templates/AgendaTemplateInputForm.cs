@@ -34,7 +34,7 @@ namespace VelteVel.Views.Templates
 			// Required for Windows Form Designer support
 			//
 			this.InitializeComponent();
-            this.Icon = CorrectEnglish.Views.CEApplication.CEIcon;
+            this.Icon = CEApplication.CEIcon;
 		}
 
 		/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using VelteVel.Interfaces;
 using TXTextControl;
 
 namespace VelteVel.Views.Templates
