@@ -862,7 +862,7 @@ namespace TXTextControl
 			}
 		}
 
-		/// <summary>After painting, draws what the RichTextBox cannot: red zigzag underlines and list markers.</summary>
+		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), red zigzag underlines and list markers.</summary>
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);
@@ -880,10 +880,14 @@ namespace TXTextControl
 			{
 				for (int i = Math.Max(0, intFirst - 1); i <= intLast && i < Len; i++)
 				{
-					if ((m_lstFmt[i].Ul & 0x10000) == 0 || m_strText[i] == '\n')
+					CharFmt cf = m_lstFmt[i];
+					if ((cf.Ul & 0x10000) == 0 && cf.Back == 0 || m_strText[i] == '\n')
 						continue;
 					Rectangle rc = CharBounds(i, true);
-					for (int x = rc.Left; x < rc.Right; x += 2)
+					if (cf.Back != 0)
+						using (Brush brush = new SolidBrush(Color.FromArgb(110, cf.BackColor)))
+							g.FillRectangle(brush, rc);
+					for (int x = rc.Left; (cf.Ul & 0x10000) != 0 && x < rc.Right; x += 2)
 						g.DrawLine(pen, x, rc.Bottom - 1 - (x / 2 % 2), x + 2, rc.Bottom - 1 - ((x / 2 + 1) % 2));
 				}
 			}

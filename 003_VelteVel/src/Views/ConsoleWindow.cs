@@ -525,6 +525,8 @@ namespace VelteVel.Views {
 
 			ResMisc = new System.Resources.ResourceManager("VelteVel.Views.Resources.MiscUILabels", typeof(ConsoleWindow).Assembly);
 			ResErrMessages = new System.Resources.ResourceManager("VelteVel.Views.Resources.ErrorMessages", typeof(ConsoleWindow).Assembly);
+			// Rule set names ("Word Choice") are looked up beside tab captions ("WORD CHOICE").
+			ResMisc.IgnoreCase = true;
 
 			// Settings: the user's file when there is one, else the defaults with the built-in rules.
 			try {
@@ -577,11 +579,22 @@ namespace VelteVel.Views {
 			// Side bar tabs, each showing its own panel.
 			m_PanelTabs = new System.Windows.Forms.Panel[] { panelStyles, panelGrammarSpelling, panelWritingRevision, panelWordChoice, panelReference };
 			string[] strTabs = new string[] { "DOCUMENT", "GRAMMAR & STYLE", "WRITING & REVISION", "WORD CHOICE", "REFERENCE" };
+			int intTabWidth = tabbuttonNavigation.Width / strTabs.Length;
 			for (int i = 0; i < strTabs.Length; i++) {
 				TabButton.Button button = new TabButton.Button(ResMisc.GetString(strTabs[i]));
 				button.Tag = m_PanelTabs[i];
+				button.Bounds = new Rectangle(i * intTabWidth, 0, intTabWidth, tabbuttonNavigation.Height);
 				tabbuttonNavigation.Buttons.Add(button);
 			}
+
+			// The lists and search panels that the side bar's boxes hold.
+			infoboxBasicCheck.ContainerControls.Add(errorinfoBasicCheck);
+			infoboxGrammarAndUsage.ContainerControls.Add(errorinfoGrammarAndUsage);
+			infoboxStyleChoice.ContainerControls.Add(errorinfoStyleChoice);
+			infoboxWordChoice.ContainerControls.Add(errorinfoWordChoice);
+			infoboxMCN.ContainerControls.Add(panelMCN);
+			infoboxBLD.ContainerControls.Add(panelBLD);
+			infoboxWritingStats.ContainerControls.Add(panelWritingStats);
 
 			pagedocsetup.RetrievingTextInformation += new EventHandler(pagedocsetup_RetrievingTextInformation);
 			pagedocsetup.RetrievedTextInformation += new EventHandler(pagedocsetup_RetrievedTextInformation);
