@@ -114,6 +114,8 @@ namespace VelteVel.Views
             }
             catch (Exception ex) {
                 log.Error("Cannot clear clipboard", ex);
+                // Where user32 is missing the managed clipboard is emptied instead.
+                Clipboard.SetDataObject(string.Empty);
             }
 
             if (objParams.Length > 0)

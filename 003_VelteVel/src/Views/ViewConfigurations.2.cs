@@ -371,10 +371,7 @@ namespace VelteVel.Views
             this.tabpageGeneral.Controls.Add(this.chkMoveOnToNextError);
             this.tabpageGeneral.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabpageGeneral.Dock")));
             this.tabpageGeneral.Enabled = ((bool)(resources.GetObject("tabpageGeneral.Enabled")));
-            this.errorProvider1.SetError(this.tabpageGeneral, resources.GetString("tabpageGeneral.Error"));
             this.tabpageGeneral.Font = ((System.Drawing.Font)(resources.GetObject("tabpageGeneral.Font")));
-            this.errorProvider1.SetIconAlignment(this.tabpageGeneral, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabpageGeneral.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabpageGeneral, ((int)(resources.GetObject("tabpageGeneral.IconPadding"))));
             this.tabpageGeneral.ImageIndex = ((int)(resources.GetObject("tabpageGeneral.ImageIndex")));
             this.tabpageGeneral.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabpageGeneral.ImeMode")));
             this.tabpageGeneral.Location = ((System.Drawing.Point)(resources.GetObject("tabpageGeneral.Location")));
@@ -1014,10 +1011,7 @@ namespace VelteVel.Views
             this.tabpageUpdate.Controls.Add(this.grpUpdate);
             this.tabpageUpdate.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabpageUpdate.Dock")));
             this.tabpageUpdate.Enabled = ((bool)(resources.GetObject("tabpageUpdate.Enabled")));
-            this.errorProvider1.SetError(this.tabpageUpdate, resources.GetString("tabpageUpdate.Error"));
             this.tabpageUpdate.Font = ((System.Drawing.Font)(resources.GetObject("tabpageUpdate.Font")));
-            this.errorProvider1.SetIconAlignment(this.tabpageUpdate, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabpageUpdate.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabpageUpdate, ((int)(resources.GetObject("tabpageUpdate.IconPadding"))));
             this.tabpageUpdate.ImageIndex = ((int)(resources.GetObject("tabpageUpdate.ImageIndex")));
             this.tabpageUpdate.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabpageUpdate.ImeMode")));
             this.tabpageUpdate.Location = ((System.Drawing.Point)(resources.GetObject("tabpageUpdate.Location")));
@@ -1144,10 +1138,7 @@ namespace VelteVel.Views
             this.tabpageConnection.Controls.Add(this.connectionMaker1);
             this.tabpageConnection.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabpageConnection.Dock")));
             this.tabpageConnection.Enabled = ((bool)(resources.GetObject("tabpageConnection.Enabled")));
-            this.errorProvider1.SetError(this.tabpageConnection, resources.GetString("tabpageConnection.Error"));
             this.tabpageConnection.Font = ((System.Drawing.Font)(resources.GetObject("tabpageConnection.Font")));
-            this.errorProvider1.SetIconAlignment(this.tabpageConnection, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabpageConnection.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabpageConnection, ((int)(resources.GetObject("tabpageConnection.IconPadding"))));
             this.tabpageConnection.ImageIndex = ((int)(resources.GetObject("tabpageConnection.ImageIndex")));
             this.tabpageConnection.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabpageConnection.ImeMode")));
             this.tabpageConnection.Location = ((System.Drawing.Point)(resources.GetObject("tabpageConnection.Location")));
@@ -1201,10 +1192,7 @@ namespace VelteVel.Views
             this.tabpageRuleColors.Controls.Add(this.lblRuleSetColor);
             this.tabpageRuleColors.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabpageRuleColors.Dock")));
             this.tabpageRuleColors.Enabled = ((bool)(resources.GetObject("tabpageRuleColors.Enabled")));
-            this.errorProvider1.SetError(this.tabpageRuleColors, resources.GetString("tabpageRuleColors.Error"));
             this.tabpageRuleColors.Font = ((System.Drawing.Font)(resources.GetObject("tabpageRuleColors.Font")));
-            this.errorProvider1.SetIconAlignment(this.tabpageRuleColors, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabpageRuleColors.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabpageRuleColors, ((int)(resources.GetObject("tabpageRuleColors.IconPadding"))));
             this.tabpageRuleColors.ImageIndex = ((int)(resources.GetObject("tabpageRuleColors.ImageIndex")));
             this.tabpageRuleColors.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabpageRuleColors.ImeMode")));
             this.tabpageRuleColors.Location = ((System.Drawing.Point)(resources.GetObject("tabpageRuleColors.Location")));
@@ -1445,10 +1433,7 @@ namespace VelteVel.Views
             this.tabpageLicense.Controls.Add(this.lnkActivateProducts);
             this.tabpageLicense.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabpageLicense.Dock")));
             this.tabpageLicense.Enabled = ((bool)(resources.GetObject("tabpageLicense.Enabled")));
-            this.errorProvider1.SetError(this.tabpageLicense, resources.GetString("tabpageLicense.Error"));
             this.tabpageLicense.Font = ((System.Drawing.Font)(resources.GetObject("tabpageLicense.Font")));
-            this.errorProvider1.SetIconAlignment(this.tabpageLicense, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabpageLicense.IconAlignment"))));
-            this.errorProvider1.SetIconPadding(this.tabpageLicense, ((int)(resources.GetObject("tabpageLicense.IconPadding"))));
             this.tabpageLicense.ImageIndex = ((int)(resources.GetObject("tabpageLicense.ImageIndex")));
             this.tabpageLicense.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabpageLicense.ImeMode")));
             this.tabpageLicense.Location = ((System.Drawing.Point)(resources.GetObject("tabpageLicense.Location")));
