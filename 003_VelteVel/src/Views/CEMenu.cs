@@ -139,7 +139,7 @@ namespace VelteVel.Views
 			Font fnt = ItemFont;
 			Size szText = TextRenderer.MeasureText(Text.Replace("&", string.Empty), fnt);
 			Size szShortcut = TextRenderer.MeasureText(ShortcutText, fnt);
-			e.ItemWidth = MARGIN_LEFT + szText.Width + GAP_SHORTCUT + szShortcut.Width;
+			e.ItemWidth = MARGIN_LEFT + szText.Width + GAP_SHORTCUT + szShortcut.Width + 8;
 			e.ItemHeight = fnt.Height + 6;
 		}
 
