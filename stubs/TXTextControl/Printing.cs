@@ -367,10 +367,9 @@ namespace TXTextControl
 	/// <summary>The headers and footers of a document.</summary>
 	public class HeaderFooterCollection
 	{
-		private TextControl m_tc;
 		private Dictionary<HeaderFooterType, HeaderFooter> m_dic = new Dictionary<HeaderFooterType, HeaderFooter>();
 
-		internal HeaderFooterCollection(TextControl tc) { m_tc = tc; }
+		internal HeaderFooterCollection() { }
 
 		/// <summary>Header/footer options (only None is used; kept as state).</summary>
 		public HeaderFooterStyles Styles { set { } }
@@ -380,7 +379,6 @@ namespace TXTextControl
 		{
 			if (!m_dic.ContainsKey(type))
 				m_dic[type] = new HeaderFooter();
-			m_tc.OnPageFormatChanged();
 		}
 
 		/// <summary>The header or footer of a kind, or null.</summary>

@@ -46,6 +46,7 @@ namespace TXTextControl
 		private PageMargins m_margins;
 		private ViewMode m_viewMode;
 		private bool m_blnIpcQueued, m_blnUndoing;
+		private float m_fltDpi;
 		private string m_strAction;
 		private List<UndoStep> m_lstUndo = new List<UndoStep>(), m_lstRedo = new List<UndoStep>();
 
@@ -95,7 +96,7 @@ namespace TXTextControl
 			m_targets = new DocumentTargetCollection(this);
 			m_chars = new TextCharCollection(this);
 			m_tables = new TableCollection(this);
-			m_hf = new HeaderFooterCollection(this);
+			m_hf = new HeaderFooterCollection();
 			m_styles = new ParagraphStyleCollection(this);
 			m_styles.Add(new ParagraphStyle(DefaultStyleName) { FontName = Font.Name, FontSize = (int)(Font.SizeInPoints * 20) });
 			BackColor = SystemColors.Window;
@@ -201,7 +202,7 @@ namespace TXTextControl
 					return;
 				m_intZoom = intZoom;
 				Push(0, Len);
-				PushParas(0, m_lstPara.Count - 1, true);
+				PushParas(0, -1, false);
 				if (Zoomed != null)
 					Zoomed(this, EventArgs.Empty);
 			}
@@ -500,7 +501,7 @@ namespace TXTextControl
 					m_lstFmt = lstFmt;
 				if (lstPara != null && lstPara.Count == m_lstPara.Count)
 					m_lstPara = lstPara;
-				Push(0, Len);
+				Push(0, Len, true);
 				PushParas(0, m_lstPara.Count - 1, false);
 				base.Select(0, 0);
 			}
@@ -632,35 +633,35 @@ namespace TXTextControl
 			return intEnd < 0 ? Len : intEnd;
 		}
 
-		/// <summary>Shows the formats of a range in the RichTextBox (fonts scaled by the zoom).</summary>
-		internal void Push(int intStart, int intLen)
+		/// <summary>
+		/// Shows the fonts and colours of a range in the RichTextBox (fonts scaled by the zoom);
+		/// blnFresh skips default text just loaded. Highlights are painted by PaintExtras, because
+		/// Mono stores but does not paint background colours.
+		/// </summary>
+		internal void Push(int intStart, int intLen, bool blnFresh = false)
 		{
 			if (intLen <= 0)
 				return;
-			int intSelStart = SelectionStart, intSelLen = SelectionLength;
-			m_intBusy++;
-			try
+			Batch(() =>
 			{
 				for (int i = intStart, j; i < intStart + intLen; i = j)
 				{
 					CharFmt cf = m_lstFmt[i];
-					j = i + 1;
-					if (m_strText[i] == '\n')
+					for (j = i + 1; j < intStart + intLen && m_lstFmt[j] == cf; j++)
+					{
+					}
+					// Mono fails on a selection ending just after a paragraph break.
+					int intEnd = j - 1 > i && m_strText[j - 1] == '\n' ? j - 1 : j;
+					if ((intEnd == i + 1 && m_strText[i] == '\n') || (blnFresh && cf == DefaultFmt && m_intZoom == 100))
 						continue;
-					while (j < intStart + intLen && m_lstFmt[j] == cf && m_strText[j] != '\n')
-						j++;
-					base.Select(i, j - i);
-					SelectionFont = cf.GetFont(m_intZoom);
-					SelectionColor = cf.ForeColor;
-					SelectionBackColor = cf.BackColor;
+					base.Select(i, intEnd - i);
+					Font font = cf.GetFont(m_intZoom);
+					if (!font.Equals(SelectionFont))
+						SelectionFont = font;
+					if (SelectionColor.ToArgb() != cf.ForeColor.ToArgb())
+						SelectionColor = cf.ForeColor;
 				}
-				base.Select(intSelStart, intSelLen);
-			}
-			finally
-			{
-				m_intBusy--;
-			}
-			Invalidate();
+			});
 		}
 
 		/// <summary>
@@ -670,39 +671,68 @@ namespace TXTextControl
 		/// </summary>
 		internal void PushParas(int k1, int k2, bool blnAll)
 		{
-			int intSelStart = SelectionStart, intSelLen = SelectionLength, intPos = ParaStart(k1);
-			m_intBusy++;
-			try
+			int intPos = ParaStart(k1);
+			Batch(() =>
 			{
 				for (int k = k1; k <= k2 && k < m_lstPara.Count; k++)
 				{
 					HorizontalAlignment align = m_lstPara[k].Align;
+					System.Windows.Forms.HorizontalAlignment alignRtb = align == HorizontalAlignment.Center ? System.Windows.Forms.HorizontalAlignment.Center
+						: align == HorizontalAlignment.Right ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left;
 					if (blnAll || align != HorizontalAlignment.Left)
 					{
 						base.Select(intPos, 0);
-						SelectionAlignment = align == HorizontalAlignment.Center ? System.Windows.Forms.HorizontalAlignment.Center
-							: align == HorizontalAlignment.Right ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left;
+						if (SelectionAlignment != alignRtb)
+							SelectionAlignment = alignRtb;
 					}
 					int intEnd = m_strText.IndexOf('\n', intPos);
 					intPos = intEnd < 0 ? Len : intEnd + 1;
 				}
-				base.Select(intSelStart, intSelLen);
-				BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
-				FieldInfo fiDoc = typeof(TextBoxBase).GetField("document", bf);
-				object objDoc = fiDoc == null ? null : fiDoc.GetValue(this);
-				FieldInfo fiMargin = objDoc == null ? null : objDoc.GetType().GetField("left_margin", bf);
+				FieldInfo fiMargin = MonoDocument == null ? null : MonoDocument.GetType().GetField("left_margin", BindingFlags.NonPublic | BindingFlags.Instance);
 				int intGutter = m_lstPara.Exists(p => p.List != ListType.None) ? Pixels(480) : 1;
-				if (fiMargin != null && (int)fiMargin.GetValue(objDoc) != intGutter)
+				if (fiMargin != null && (int)fiMargin.GetValue(MonoDocument) != intGutter)
+					fiMargin.SetValue(MonoDocument, intGutter);
+			});
+			m_intVersion++;
+		}
+
+		/// <summary>Mono's internal document of the RichTextBox (null elsewhere).</summary>
+		private object MonoDocument
+		{
+			get
+			{
+				FieldInfo fi = typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance);
+				return fi == null ? null : fi.GetValue(this);
+			}
+		}
+
+		/// <summary>Runs display changes with Mono's layout suspended, keeping the selection.</summary>
+		private void Batch(Action a)
+		{
+			int intSelStart = SelectionStart, intSelLen = SelectionLength;
+			object objDoc = MonoDocument;
+			MethodInfo miSuspend = objDoc == null ? null : objDoc.GetType().GetMethod("SuspendRecalc", BindingFlags.NonPublic | BindingFlags.Instance);
+			MethodInfo miResume = objDoc == null ? null : objDoc.GetType().GetMethod("ResumeRecalc", BindingFlags.NonPublic | BindingFlags.Instance);
+			m_intBusy++;
+			try
+			{
+				if (miSuspend != null && miResume != null)
+					miSuspend.Invoke(objDoc, null);
+				try
 				{
-					fiMargin.SetValue(objDoc, intGutter);
-					typeof(TextBoxBase).GetMethod("CalculateDocument", bf).Invoke(this, null);
+					a();
 				}
+				finally
+				{
+					if (miSuspend != null && miResume != null)
+						miResume.Invoke(objDoc, new object[] { true });
+				}
+				base.Select(intSelStart, intSelLen);
 			}
 			finally
 			{
 				m_intBusy--;
 			}
-			m_intVersion++;
 			Invalidate();
 		}
 
@@ -710,10 +740,10 @@ namespace TXTextControl
 		{
 			get
 			{
-				if (!IsHandleCreated)
-					return 96f;
-				using (Graphics g = CreateGraphics())
-					return g.DpiX;
+				if (m_fltDpi == 0 && IsHandleCreated)
+					using (Graphics g = CreateGraphics())
+						m_fltDpi = g.DpiX;
+				return m_fltDpi > 0 ? m_fltDpi : 96f;
 			}
 		}
 
@@ -782,11 +812,7 @@ namespace TXTextControl
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
-			if (m_intBusy > 0 || m_sel == null)
-				return;
-			if (m_cfPending != null && SelectionStart != m_intPendingPos)
-				m_cfPending = null;
-			if (!IsHandleCreated)
+			if (m_intBusy > 0 || m_sel == null || !IsHandleCreated)
 				return;
 			if (!m_blnIpcQueued)
 			{

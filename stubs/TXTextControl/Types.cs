@@ -170,7 +170,7 @@ namespace TXTextControl
 		internal TextCharCollection(TextControl tc) { m_tc = tc; }
 
 		/// <summary>Number of characters.</summary>
-		public int Count { get { return m_tc.TextLength; } }
+		public int Count { get { return m_tc.Len; } }
 
 		/// <summary>The character with a 1-based number.</summary>
 		public TextChar this[int number]
@@ -182,7 +182,7 @@ namespace TXTextControl
 		public TextChar GetItem(Point point, bool nearest)
 		{
 			int intIndex = m_tc.GetCharIndexFromPosition(point);
-			if (intIndex < 0 || intIndex >= m_tc.TextLength)
+			if (intIndex < 0 || intIndex >= m_tc.Len)
 				return null;
 			Rectangle rc = m_tc.CharBounds(intIndex, true);
 			if (!nearest && (m_tc.m_strText[intIndex] == '\n' || !rc.Contains(point)))
