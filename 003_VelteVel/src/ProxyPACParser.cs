@@ -96,7 +96,7 @@ namespace VelteVel
 
 				if (meth != null) 
 				{
-                	ret = meth.Invoke(null, new Object[] {null, m_Engine, null, "http://www.google.com", "www.google.com"}) as string;
+                	ret = meth.Invoke(null, new Object[] {null, m_Engine, null, strURL, strHost}) as string;
 					break;
 				}
 			}
