@@ -586,6 +586,8 @@ namespace VelteVel.Views {
 				button.Bounds = new Rectangle(i * intTabWidth, 0, intTabWidth, tabbuttonNavigation.Height);
 				tabbuttonNavigation.Buttons.Add(button);
 			}
+			// The grammar panel shows at start, so its tab is pressed and grammar errors are marked.
+			tabbuttonNavigation.ActivateTab(ResMisc.GetString("GRAMMAR & STYLE"));
 
 			// The lists and search panels that the side bar's boxes hold.
 			infoboxBasicCheck.ContainerControls.Add(errorinfoBasicCheck);
@@ -595,9 +597,15 @@ namespace VelteVel.Views {
 			infoboxMCN.ContainerControls.Add(panelMCN);
 			infoboxBLD.ContainerControls.Add(panelBLD);
 			infoboxWritingStats.ContainerControls.Add(panelWritingStats);
+			// The essay chart's five bars (overall, organization, focus, content, style) for scores up to 6.
+			for (int i = 0; i < 5; i++)
+				chartEssayScores.BarData.Add(new VelteVel.Views.ResultChart.BarData(string.Empty, 0f, 6f, 0f));
 
 			pagedocsetup.RetrievingTextInformation += new EventHandler(pagedocsetup_RetrievingTextInformation);
 			pagedocsetup.RetrievedTextInformation += new EventHandler(pagedocsetup_RetrievedTextInformation);
+			// The style guides (APA, MLA, CMS, CBE, Custom) ship beside the program.
+			pagedocsetup.StyleGuideLinesDirectory = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StyleGuidelines");
+			pagedocsetup.LoadStyleGuideLines();
 
 			string strConnectionMessages;
 			m_blnWebConnectionValid = CheckConnection(out strConnectionMessages);
@@ -606,7 +614,8 @@ namespace VelteVel.Views {
 		}
 
 		/// <summary>
-		/// One error set for each rule set, holding one error list for each of its rules.
+		/// One error set for each rule set, holding one error list for each of its rules. Each rule
+		/// is also entered in Rules under its ID.
 		/// </summary>
 		private static ErrorSet[] CreateErrorSets(RuleSet[] ruleSets) {
 			if (ruleSets == null)
@@ -621,6 +630,7 @@ namespace VelteVel.Views {
 					errorSets[i].Errors[j] = new ErrorData();
 					errorSets[i].Errors[j].ErrorSet = errorSets[i];
 					errorSets[i].Errors[j].Rule = ruleSets[i].Rules[j];
+					Rules[ruleSets[i].Rules[j].ID] = ruleSets[i].Rules[j];
 				}
 			}
 			return errorSets;
