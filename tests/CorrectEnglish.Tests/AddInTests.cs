@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Extensibility;
+using TXTextControl;
+using VelteVel.Views;
+using VelteVel.Views.Licensing;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace VelteVel.Tests
+{
+	/// <summary>
+	/// Issue 9: the add-in, as its host joins it, sends the document's text to the console and
+	/// pastes the console's corrected text back into the document.
+	/// </summary>
+	public class AddInTests
+	{
+		[Fact]
+		public void CorrectionComesBackIntoTheDocument()
+		{
+			string strFile = Path.Combine(ConsoleHarness.DataHome, "addin.rtf");
+			File.WriteAllText(strFile, @"{\rtf1\ansi This is teh document we wrote.\par}");
+			Word.Application appWord = new Word.Application("12.0");
+			appWord.Open(strFile);
+			Array custom = new object[0];
+			CorrectEnglish addin = new CorrectEnglish();
+			addin.OnConnection(appWord, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+			addin.OnStartupComplete(ref custom);
+			// The console runs in its own domain and stops at the trial screen; from there the
+			// test corrects the text on the console's thread.
+			new Thread(() =>
+			{
+				Form console = null;
+				while (console == null || !console.IsHandleCreated || !(bool)console.Invoke(new Func<bool>(CorrectBehindTrialScreen)))
+				{
+					Thread.Sleep(200);
+					console = ConsoleHarness.Get<Form>(addin, "frmConsole");
+				}
+			}) { IsBackground = true }.Start();
+
+			addin.LaunchCE(null);
+			addin.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+
+			Assert.Equal("This is the document we wrote.", appWord.ActiveDocument.Text.Trim());
+		}
+
+		/// <summary>
+		/// In the console's domain: once the trial screen stands, loads the document's text as the
+		/// console does behind the gate, corrects a word and cancels the trial screen; the console
+		/// closes and exports its text.
+		/// </summary>
+		private static bool CorrectBehindTrialScreen()
+		{
+			Form trial = null;
+			ConsoleWindow console = null;
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form is TrialViewInitial || form is TrialView)
+					trial = form;
+				console = form as ConsoleWindow ?? console;
+			}
+			if (trial == null)
+				return false;
+			ConsoleHarness.Call(console, "LoadDataFromWord");
+			TextControl txtScratch = ConsoleHarness.Get<TextControl>(console, "txtScratch");
+			txtScratch.Find("teh");
+			txtScratch.Selection.Text = "the";
+			trial.Close();
+			return true;
+		}
+	}
+}
