@@ -14,7 +14,15 @@ namespace VelteVel
         static void Main()
         {
             // Blocks until the console window closes, then the process exits.
-            Application.Run(new ConsoleWindow());
+            try
+            {
+                Application.Run(new ConsoleWindow());
+            }
+            catch (ObjectDisposedException)
+            {
+                // Under Mono a window that closes itself while loading (the licence or trial
+                // screen was closed) ends the message loop this way.
+            }
         }
     }
 }
