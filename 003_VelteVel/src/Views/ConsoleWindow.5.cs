@@ -955,6 +955,8 @@ namespace VelteVel.Views
             if (ApplicationOptions.GrammarCheckEnabled && blnFatal == false && m_intGrammarCheckPerformedPoint != m_intTextUpdatedPoint)
             {
                 m_SpellGrammarResult = null;
+                // The check counts as done unless a part with text gets no result.
+                blnGrammarResult = true;
 
                 if (strTextbuffer != string.Empty)
                 {
@@ -973,6 +975,7 @@ namespace VelteVel.Views
                         intPartitionLength = intLength - intStart > TEXT_LIMIT ? TEXT_LIMIT : intLength - intStart;
                         strPartition = strTextbuffer.Substring(intStart, intPartitionLength);
                         SpellGrammarResult = (GrammarResult)PerformEditTask(strPartition, intStart);
+                        blnGrammarResult &= SpellGrammarResult != null || strPartition.Trim() == string.Empty;
                         if (SpellGrammarResult != null && SpellGrammarResult.feedback != null)
                         {
                             for (int i = 0; i < SpellGrammarResult.feedback.Length; i++)
@@ -1001,8 +1004,6 @@ namespace VelteVel.Views
                 }
             }
 
-            // blnGrammarResult is never set to true in this method, so the grammar check point
-            // never moves forward from here.
             GrammarCheckPerformed(blnGrammarResult);
             if (m_lstIgnoredFeedbacks.Count > 0)
             {

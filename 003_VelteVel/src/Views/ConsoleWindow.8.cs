@@ -640,12 +640,8 @@ namespace VelteVel.Views
 
 		private void RemoveRedUnderline()
 		{
-			// This sends a raw font-attribute message to the control's window handle to clear the
-			// red underline on the current selection.
-			SendMessage(txtScratch.Handle,
-				TX_SETFONTATTR,
-				0x00020000,
-				0);
+			// Clears the red zigzag on the current selection; other underline flags stay.
+			txtScratch.Selection.Underline = txtScratch.Selection.Underline & ~(TXTextControl.FontUnderlineStyle)FA_UL_REDZIGZAG;
 		}
 
 		private void SetRedUnderline()

@@ -120,6 +120,8 @@ namespace VelteVel.Views
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// The list shows as many suggestions as its designed height holds.
+			m_intVisibleSuggestions = (lstboxSuggestions.Height - 2) / lstboxSuggestions.ItemHeight;
 		}
 		/// <summary>
 		/// Dispose clean up overriden function.

@@ -979,7 +979,15 @@ System.Windows.Forms.MessageBox.Show(this,"Can not connect to license server. Pl
                 // No key is written into the report made from this dialog.
                 creator.LicenseKey = string.Empty;
                 VelteVel.Licensing.LicenseValidator validator = VelteVel.Licensing.LicenseValidator.CreateInstance();
-                creator.MachineID = validator.GetMAC();
+                try
+                {
+                    creator.MachineID = validator.GetMAC();
+                }
+                catch (System.ApplicationException)
+                {
+                    // Where the network adapters cannot be read (no Windows API) the report goes without them.
+                    creator.MachineID = new string[0];
+                }
                 creator.Comment = "Created from license register view.";
                 try
                 {
