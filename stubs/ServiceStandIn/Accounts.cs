@@ -51,8 +51,7 @@ namespace ServiceStandIn
 			switch (req.Operation)
 			{
 				case "GetUpdates":
-					// The client crosses its arguments: strLicenseKey carries the language.
-					string strLanguage = req.Arg("strLicenseKey") ?? "";
+					string strLanguage = req.Arg("strLanguage") ?? "";
 					Version verApp;
 					Version.TryParse(req.Arg("strAppVersion") ?? "", out verApp);
 					foreach (XmlElement info in doc.DocumentElement.SelectNodes("*").Cast<XmlElement>().ToList())

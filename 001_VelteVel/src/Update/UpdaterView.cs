@@ -669,7 +669,9 @@ namespace VelteVel.Update
 
 		private void m_AutoUpdater_FileDownloadComplete(object sender, DownloadEventArgs de)
 		{
-			m_intFileDownloaded += (int)de.DownloadedFileSize;
+			// counted on the UI thread, after this file's progress already queued there
+			if (m_blnHandleValid)
+				base.BeginInvoke(new MethodInvoker(delegate { m_intFileDownloaded += (int)de.DownloadedFileSize; }));
 		}
 
 
