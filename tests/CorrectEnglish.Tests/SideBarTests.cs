@@ -5,7 +5,7 @@ using Xunit;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J34: the side bar's tabs switch its panels.
+	/// J34: the side bar is hidden and shown; its tabs switch its panels and the marking mode.
 	/// </summary>
 	public class SideBarTests
 	{
@@ -21,6 +21,25 @@ namespace VelteVel.Tests
 
 				Assert.True(ConsoleHarness.Get<Panel>(console, "panelReference").Visible);
 				Assert.False(ConsoleHarness.Get<Panel>(console, "panelGrammarSpelling").Visible);
+			}
+		}
+
+		[Fact]
+		public void HideButtonHidesAndShowsTheSideBarAndATabShowsItWithItsMarkings()
+		{
+			using (ConsoleWindow console = ConsoleHarness.Create(false))
+			{
+				Panel side = ConsoleHarness.Get<Panel>(console, "panelSideViewer");
+				ConsoleHarness.Call(console, "btnHideInformation_Click", null, System.EventArgs.Empty);
+				Assert.False(side.Visible);
+				ConsoleHarness.Call(console, "btnHideInformation_Click", null, System.EventArgs.Empty);
+				Assert.True(side.Visible);
+
+				ConsoleHarness.Call(console, "btnHideInformation_Click", null, System.EventArgs.Empty);
+				TabButton tabs = ConsoleHarness.Get<TabButton>(console, "tabbuttonNavigation");
+				ConsoleHarness.Call(console, "tabbuttonNavigation_ButtonClick", tabs, new TabButton.ButtonClickEventArgs((TabButton.Button)tabs.Buttons[3]));
+				Assert.True(side.Visible);
+				Assert.Equal(2, ConsoleHarness.Get<int>(console, "m_intErrorDisplayMode"));
 			}
 		}
 	}

@@ -200,7 +200,7 @@ namespace VelteVel.Views
             }
             catch
             {
-                cboFontSize.Text = txtScratch.Selection.FontSize.ToString();
+                cboFontSize.Text = (txtScratch.Selection.FontSize / 20).ToString();
             }
         }
 

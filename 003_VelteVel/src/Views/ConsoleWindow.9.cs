@@ -889,9 +889,9 @@ namespace VelteVel.Views
 		/// </summary>
 		private void txtScratch_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			if(e.Data.GetDataPresent("FileName"))
+			if(e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				object[] FileData = e.Data.GetData("FileName") as object[];
+				object[] FileData = e.Data.GetData(DataFormats.FileDrop) as object[];
 				if(FileData != null && FileData.Length > 0)
 				{
 					string strFileName = FileData[0] as string;
@@ -928,9 +928,9 @@ namespace VelteVel.Views
 		/// </summary>
 		private void txtScratch_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			if(e.Data.GetDataPresent("FileName"))
+			if(e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				object[] FileData = e.Data.GetData("FileName") as object[];
+				object[] FileData = e.Data.GetData(DataFormats.FileDrop) as object[];
 				if(FileData != null && FileData.Length > 0)
 				{
 					string strFileName = FileData[0] as string;

@@ -566,6 +566,15 @@ namespace VelteVel.Views {
 
 			InitializeComponent();
 
+			// The formatting toolbar's font list: every family with a regular face.
+			foreach (FontFamily family in FontFamily.Families)
+				if (family.IsStyleAvailable(FontStyle.Regular))
+					cboFonts.Items.Add(family.Name);
+
+			// The logo at the top left of the banner links to the web site (picBack_MouseDown).
+			picBack.Image = ImageLogo;
+			m_rcLogoArea = new Rectangle(Point.Empty, ImageLogo.Size);
+
 			m_timerPopupError = new System.Windows.Forms.Timer(components);
 			m_timerPopupError.Interval = Math.Max(1, ApplicationOptions.TooltipPopupDelay);
 			m_timerPopupError.Tick += new EventHandler(m_timerPopupError_Tick);
