@@ -232,6 +232,14 @@ namespace TXTextControl
 
 		internal int Len { get { return m_strText.Length; } }
 
+		/// <summary>Mono's RichTextBox counts each line end in the selection once more; the selected
+		/// text has the true length.</summary>
+		public override int SelectionLength
+		{
+			get { return base.SelectionLength == 0 ? 0 : SelectedText.Length; }
+			set { base.SelectionLength = value; }
+		}
+
 		internal CharFmt DefaultFmt
 		{
 			get { return m_cfDefault ?? (m_cfDefault = CharFmt.FromFont(Font, Color.Empty)); }

@@ -244,11 +244,11 @@ namespace VelteVel.Tests
 		{
 			using (ConsoleWindow console = Open())
 			{
-				string strRtf = Rtf("open.rtf", @"Ths is {\b bold}.");
+				string strRtf = Rtf("open.rtf", @"Ths is {\b bold}.\par Two.");
 				using (new Modal(Modal.File(strRtf)))
 					Key(console, Keys.Control | Keys.O);
 				Checked(console);
-				Assert.Equal("Ths is bold.", Txt(console).Text);
+				Assert.Equal("Ths is bold.\nTwo.", Txt(console).Text);
 				Assert.Equal("open.rtf - " + new System.Resources.ResourceManager(typeof(ConsoleWindow)).GetString("$this.Text"), console.Text);
 				Assert.Contains(Txt(console).TextFields.Cast<TextField>(), f => f.Text == "Ths");
 
