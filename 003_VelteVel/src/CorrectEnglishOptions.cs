@@ -193,7 +193,7 @@ namespace VelteVel
 
 		public ErrorMarkingTypes ErrorMarking = ErrorMarkingTypes.ColorCoded;
 		
-		public FontData TooltipFont;
+		public FontData TooltipFont = new FontData();
 		public LanguageOption[] Languages;
 		public bool DisplayGreeting = true;
 		public bool MoveOnToNextError = false;

@@ -256,7 +256,7 @@ namespace VelteVel.Views
 
 		private void lblHelp_Click(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://support.writingtool.example");
+			Utility.OpenAddress("http://support.writingtool.example");
 		}
 
 		private void lblAbout_Click(object sender, System.EventArgs e)
@@ -571,7 +571,7 @@ namespace VelteVel.Views
 		private void picBack_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(m_rcLogoArea.Contains(e.X, e.Y))
-				System.Diagnostics.Process.Start("http://www.writingtool.example");
+				Utility.OpenAddress("http://www.writingtool.example");
 		}
 
 		private void picBack_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)

@@ -282,7 +282,7 @@ namespace VelteVel.Views
 		protected override void OnHelpRequested(HelpEventArgs hevent)
 		{
 			base.OnHelpRequested (hevent);
-			Process.Start("http://support.writingcheck.example");
+			Utility.OpenAddress("http://support.writingcheck.example");
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
@@ -641,7 +641,7 @@ namespace VelteVel.Views
 									blnShowTrial = true;
 									break;
 								case ContinueTrialInitial.UserActions.Buy:
-									Process.Start(TORSAREN_BUY_URL);
+									Utility.OpenAddress(TORSAREN_BUY_URL);
 									blnUserCanceled = true;
 									break;
 								case ContinueTrialInitial.UserActions.ContinueTrial:
@@ -653,7 +653,7 @@ namespace VelteVel.Views
 							}
 							break;
 						case TrialView.UserActions.Buy:
-							Process.Start(TORSAREN_BUY_URL);
+							Utility.OpenAddress(TORSAREN_BUY_URL);
 							blnUserCanceled = true;
 							break;
 						case TrialView.UserActions.Cancel:
@@ -733,7 +733,7 @@ namespace VelteVel.Views
 						this.m_strLicenseKey = TRIAL_KEY;
 						break;
 					case TrialView.UserActions.Buy:
-						Process.Start(TORSAREN_BUY_URL);
+						Utility.OpenAddress(TORSAREN_BUY_URL);
 						blnUserCanceled = true;
 						break;
 					case TrialView.UserActions.Cancel:

@@ -112,6 +112,18 @@ namespace VelteVel.Views
 			return Path.GetDirectoryName(assemblyPath);
 		}
 
+		/// <summary>
+		/// Hands a web address to the system's opener. Mono's shell execute finds xdg-open but
+		/// never runs it, so on Unix the address goes to xdg-open itself.
+		/// </summary>
+		public static void OpenAddress(string strAddress)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"" + strAddress + "\"");
+			else
+				System.Diagnostics.Process.Start(strAddress);
+		}
+
 		public static bool CheckFileReadWritePermission(string strPath)
 		{
 			bool blnHasPermission = true;

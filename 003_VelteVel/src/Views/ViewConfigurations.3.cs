@@ -913,7 +913,7 @@ namespace VelteVel.Views
 
 		private void lnkAdditonalPackage_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.shop.example/manufacturers.php?manufacturerid=3&page=1&sort=price&sort_direction=0");
+			Utility.OpenAddress("http://www.shop.example/manufacturers.php?manufacturerid=3&page=1&sort=price&sort_direction=0");
 		}
 
 	}
