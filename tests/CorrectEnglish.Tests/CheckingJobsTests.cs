@@ -410,8 +410,7 @@ namespace VelteVel.Tests
 		[Fact]
 		public void GrammarErrorReportListsSortsAndPrints()
 		{
-			string strPdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-			int intPdfs = Directory.Exists(strPdfFolder) ? Directory.GetFiles(strPdfFolder, "*.pdf").Length : 0;
+			DateTime dtStart = DateTime.Now.AddSeconds(-1);
 			List<string> lstRows = new List<string>();
 			string strByCategory = null;
 			using (ConsoleWindow console = Open())
@@ -441,7 +440,8 @@ namespace VelteVel.Tests
 
 			Assert.Equal(new[] { "Capitalization/1", "Doubled word/1", "Extra spaces/1", "Incorrect article/1", "Spelling/1", "Weak word/3" }, lstRows);
 			Assert.Equal("Basic Check,Grammar and Usage,Style Choice,Word Choice", strByCategory);
-			Assert.True(ConsoleHarness.WaitFor(() => Directory.Exists(strPdfFolder) && Directory.GetFiles(strPdfFolder, "*.pdf").Length > intPdfs, 30000));
+			Assert.True(ConsoleHarness.WaitFor(() => new[] { "/var/spool/cups-pdf/ANONYMOUS", Environment.GetEnvironmentVariable("HOME") + "/PDF" }
+				.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Any(p => File.GetLastWriteTime(p) > dtStart), 30000));
 		}
 
 		[Fact]

@@ -20,9 +20,9 @@ namespace VelteVel.Tests
 
 		/// <summary>
 		/// The console behind the gate with the state its start-up sets there: the custom
-		/// dictionary, the back-up timer and the licence service's connection. The description
-		/// language is US English (a change of language reloads the console's resources by its
-		/// type, which the harness's console type has none of).
+		/// dictionary, the back-up timer, the licence service's connection, no proxies cached yet.
+		/// The description language is US English: a change of language reloads the console's
+		/// resources by its type, and the harness's console type has none.
 		/// </summary>
 		private static ConsoleWindow Console()
 		{
@@ -33,6 +33,7 @@ namespace VelteVel.Tests
 			Dictionary.Instance.DictionaryFilePath = ConsoleWindow.ApplicationOptions.CustomDictionaryFilePath;
 			ConsoleHarness.Set(console, "m_timerAutoBackup", new System.Threading.Timer(delegate { }));
 			VelteVel.Licensing.LicenseValidator.CreateInstance().ConnectionSetting = ConsoleWindow.ApplicationOptions.ConnectionSetting;
+			VelteVel.ConnectionHelper.ConnectionUtility.CreateInstance().ClearProxyCache();
 			return console;
 		}
 
@@ -63,6 +64,7 @@ namespace VelteVel.Tests
 		public void OptionsAreSavedAndTheConsoleAppliesThem()
 		{
 			int intGreen = Color.FromArgb(0, 128, 0).ToArgb();
+			CorrectEnglishOptions saved;
 			using (ConsoleWindow console = Console())
 			{
 				Options(console,
@@ -96,12 +98,12 @@ namespace VelteVel.Tests
 						return true;
 					},
 					frm => Dialogs.Running == 0 && Button(frm, "btnOk"));
+				saved = Utility.LoadSettings(Path.Combine(ConsoleHarness.AppDataPath, "CEConfig.xml"));
+				Assert.NotEqual(DateTime.MinValue, ConsoleHarness.Get<DateTime>(console, "m_dtServiceInvoked"));
 				Assert.True(ConsoleHarness.WaitFor(() => !ConsoleHarness.Get<bool>(console, "m_blnProcessing"), 30000));
 				Assert.Equal(800, ConsoleHarness.Get<System.Windows.Forms.Timer>(console, "m_timerPopupError").Interval);
 				Assert.Equal(intGreen, ConsoleHarness.Get<Color>(ConsoleHarness.Get<InfoBox>(console, "infoboxBasicCheck"), "m_clrStatus").ToArgb());
 			}
-
-			CorrectEnglishOptions saved = Utility.LoadSettings(Path.Combine(ConsoleHarness.AppDataPath, "CEConfig.xml"));
 			Assert.Contains(saved.Languages, l => l.LangID == 1033 && l.Font.FontName == "DejaVu Serif");
 			Assert.Equal(14, saved.TooltipFont.FontSize);
 			Assert.Equal(800, saved.TooltipPopupDelay);

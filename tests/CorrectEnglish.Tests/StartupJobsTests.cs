@@ -167,14 +167,15 @@ namespace VelteVel.Tests
 		}
 
 		/// <summary>
-		/// The console as the program builds it on a first run, its connection set to the stand-in
-		/// services.
+		/// The console as the program builds it on a first run (no proxies cached yet), its
+		/// connection set to the stand-in services.
 		/// </summary>
 		public static ConsoleWindow Console()
 		{
 			File.Delete(Path.Combine(ConsoleHarness.AppDataPath, "CEConfig.xml"));
 			ConsoleWindow console = new ConsoleWindow();
 			ConsoleWindow.ApplicationOptions.ConnectionSetting = ConsoleHarness.StandInSetting();
+			VelteVel.ConnectionHelper.ConnectionUtility.CreateInstance().ClearProxyCache();
 			return console;
 		}
 

@@ -406,6 +406,9 @@ this.Icon = ((System.Drawing.Icon)(resMgr.GetObject("$this.Icon")));
 			{
 				throw new ApplicationException("Connection not set");
 			}
+			// The initial phase starts once the dialog has its handle and connection, so the
+			// product list fetched for phase 2 can come back to it.
+			SetRegistrationPhase(m_intInitialPhase);
 		}
 
         protected override void OnHandleCreated(EventArgs e)
@@ -544,7 +547,6 @@ this.Icon = ((System.Drawing.Icon)(resMgr.GetObject("$this.Icon")));
 					break;
 				}
 			}
-			SetRegistrationPhase(m_intInitialPhase);
 		}
 
 		/// <summary>
