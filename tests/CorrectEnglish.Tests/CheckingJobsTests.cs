@@ -440,8 +440,7 @@ namespace VelteVel.Tests
 
 			Assert.Equal(new[] { "Capitalization/1", "Doubled word/1", "Extra spaces/1", "Incorrect article/1", "Spelling/1", "Weak word/3" }, lstRows);
 			Assert.Equal("Basic Check,Grammar and Usage,Style Choice,Word Choice", strByCategory);
-			Assert.True(ConsoleHarness.WaitFor(() => new[] { "/var/spool/cups-pdf/ANONYMOUS", Environment.GetEnvironmentVariable("HOME") + "/PDF" }
-				.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Any(p => File.GetLastWriteTime(p) > dtStart), 30000));
+			Assert.True(ConsoleHarness.WaitFor(() => ConsoleHarness.PrintedPdfs(dtStart).Length > 0, 30000));
 		}
 
 		[Fact]

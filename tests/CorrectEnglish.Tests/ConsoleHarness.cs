@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -132,6 +133,16 @@ namespace VelteVel.Tests
 				Thread.Sleep(20);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// The PDFs the PDF printer wrote since the time: .ci/run sends them to cups-pdf's
+		/// ANONYMOUS folder, its default is ~/PDF.
+		/// </summary>
+		public static string[] PrintedPdfs(DateTime dtSince)
+		{
+			return new[] { "/var/spool/cups-pdf/ANONYMOUS", Environment.GetEnvironmentVariable("HOME") + "/PDF" }
+				.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Where(p => File.GetLastWriteTime(p) > dtSince).ToArray();
 		}
 
 		private static FieldInfo FindField(Type type, string strField)

@@ -345,8 +345,7 @@ namespace VelteVel.Tests
 					Handler(console, "mnuitFile_Print_Click");
 
 				string strPdf = null;
-				Assert.True(H.WaitFor(() => (strPdf = new string[] { "/var/spool/cups-pdf/ANONYMOUS", Environment.GetEnvironmentVariable("HOME") + "/PDF" }
-					.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).FirstOrDefault(p => System.IO.File.GetLastWriteTime(p) > dtStart && PdfText(p).Contains(strWord))) != null, 60000));
+				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => PdfText(p).Contains(strWord))) != null, 60000));
 				Assert.Contains("Page two.", PdfText(strPdf).Split('\f')[1]);
 			}
 		}
