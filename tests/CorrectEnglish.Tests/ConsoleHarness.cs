@@ -30,6 +30,11 @@ namespace VelteVel.Tests
 		/// </summary>
 		public static readonly int StandInPort;
 
+		/// <summary>
+		/// The addresses handed to the system's opener: a recording xdg-open stands first on PATH.
+		/// </summary>
+		public static readonly string OpenerLog;
+
 		static ConsoleHarness()
 		{
 			DataHome = Path.Combine(Path.GetTempPath(), "ce-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
@@ -38,6 +43,12 @@ namespace VelteVel.Tests
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataHome);
 			string strPort = Environment.GetEnvironmentVariable("STANDIN_PORT");
 			StandInPort = string.IsNullOrEmpty(strPort) ? 18080 : int.Parse(strPort);
+			string strBin = Path.Combine(DataHome, "bin");
+			Directory.CreateDirectory(strBin);
+			OpenerLog = Path.Combine(strBin, "opened.txt");
+			File.WriteAllText(Path.Combine(strBin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + OpenerLog + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(strBin, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", strBin + ":" + Environment.GetEnvironmentVariable("PATH"));
 		}
 
 		/// <summary>

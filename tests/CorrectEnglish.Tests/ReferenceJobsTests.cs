@@ -14,34 +14,10 @@ namespace VelteVel.Tests
 {
 	/// <summary>
 	/// J21-J24: the reference searches against the stand-in services, and the addresses handed to
-	/// the system's opener (Process.Start).
+	/// the system's opener (xdg-open).
 	/// </summary>
 	public class ReferenceJobsTests
 	{
-		private static readonly string s_strBin = Path.Combine(H.DataHome, "opener");
-		private static readonly string s_strOpened = Path.Combine(H.DataHome, "opened.txt");
-
-		static ReferenceJobsTests()
-		{
-			Environment.SetEnvironmentVariable("PATH", s_strBin + ":" + Environment.GetEnvironmentVariable("PATH"));
-		}
-
-		/// <summary>
-		/// Whether the action hands exactly this address to Process.Start. Mono first runs the
-		/// address as a program searched on PATH (its fallback to xdg-open never runs in 6.8), so a
-		/// recorder placed at that path sees the call.
-		/// </summary>
-		private static bool Opens(string strUrl, Action action)
-		{
-			string strProgram = Path.Combine(s_strBin, strUrl.Replace("//", "/"));
-			Directory.CreateDirectory(Path.GetDirectoryName(strProgram));
-			File.WriteAllText(strProgram, "#!/bin/sh\ntouch " + s_strOpened + "\n");
-			Process.Start("chmod", "+x " + strProgram).WaitForExit();
-			File.Delete(s_strOpened);
-			action();
-			return H.WaitFor(() => File.Exists(s_strOpened), 10000);
-		}
-
 		/// <summary>Runs a search through the box's Enter key and waits until its button is back on.</summary>
 		private static void Search(ConsoleWindow console, string strBox, string strButton, string strText)
 		{
@@ -99,14 +75,16 @@ namespace VelteVel.Tests
 			{
 				ConsoleWindow.ApplicationOptions.DescLangID = 1033;
 				H.Get<TextBox>(console, "txtMcnSearch").Text = "take off";
-				Assert.True(Opens("http://www.lexipedia.com/english/take+off", () => H.Call(console, "btnWordWeb_Click", null, EventArgs.Empty)));
+				H.Call(console, "btnWordWeb_Click", null, EventArgs.Empty);
+				Assert.True(Dialogs.Opened("http://www.lexipedia.com/english/take+off"));
 
 				TextControl txt = H.Get<TextControl>(console, "txtScratch");
 				txt.Text = "A quick fox.";
 				txt.Selection.Start = 2;
 				txt.Selection.Length = 5;
 				H.Call(console, "ctxmnuText_Popup", null, EventArgs.Empty);
-				Assert.True(Opens("http://www.lexipedia.com/english/quick", () => H.Call(console, "mnuitTextWord_Click", null, EventArgs.Empty)));
+				H.Call(console, "mnuitTextWord_Click", null, EventArgs.Empty);
+				Assert.True(Dialogs.Opened("http://www.lexipedia.com/english/quick"));
 			}
 		}
 
@@ -161,7 +139,8 @@ namespace VelteVel.Tests
 				HypertextLink link = txt.HypertextLinks.Cast<HypertextLink>().First();
 				Point pt = txt.GetPositionFromCharIndex(link.Start);
 				Assert.StartsWith("http://www.iseek.com/iseek/doc/", link.Target);
-				Assert.True(Opens(link.Target, () => H.Call(txt, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, pt.X + 1, pt.Y + 2, 0))));
+				H.Call(txt, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, pt.X + 1, pt.Y + 2, 0));
+				Assert.True(Dialogs.Opened(link.Target));
 			}
 		}
 	}

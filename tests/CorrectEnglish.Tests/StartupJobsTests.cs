@@ -148,21 +148,13 @@ namespace VelteVel.Tests
 
 	/// <summary>
 	/// Answers the modal dialogs a job opens, from a timer that ticks inside their message loops,
-	/// and records the addresses handed to the system's opener (a stand-in xdg-open first on PATH).
+	/// and reads the addresses handed to the system's opener.
 	/// The registry (Mono keeps it in files) moves to the test run's folder.
 	/// </summary>
 	internal static class Dialogs
 	{
-		private static readonly string m_strOpenerLog;
-
 		static Dialogs()
 		{
-			string strBin = Path.Combine(ConsoleHarness.DataHome, "bin");
-			Directory.CreateDirectory(strBin);
-			m_strOpenerLog = Path.Combine(strBin, "opened.txt");
-			File.WriteAllText(Path.Combine(strBin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + m_strOpenerLog + "'\n");
-			Process.Start("chmod", "+x " + Path.Combine(strBin, "xdg-open")).WaitForExit();
-			Environment.SetEnvironmentVariable("PATH", strBin + ":" + Environment.GetEnvironmentVariable("PATH"));
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(ConsoleHarness.DataHome, "registry"));
 		}
 
@@ -285,7 +277,7 @@ namespace VelteVel.Tests
 		/// </summary>
 		public static bool Opened(string strAddress)
 		{
-			return ConsoleHarness.WaitFor(() => File.Exists(m_strOpenerLog) && File.ReadAllLines(m_strOpenerLog).Contains(strAddress), 5000);
+			return ConsoleHarness.WaitFor(() => File.Exists(ConsoleHarness.OpenerLog) && File.ReadAllLines(ConsoleHarness.OpenerLog).Contains(strAddress), 5000);
 		}
 	}
 }

@@ -314,7 +314,7 @@ namespace VelteVel.Views
 			}
 			try
 			{
-				System.Diagnostics.Process.Start(sbWordWeb.ToString());
+				Utility.OpenAddress(sbWordWeb.ToString());
 			}
 			catch (System.Exception ex)
 			{

@@ -578,7 +578,7 @@ namespace VelteVel.Views
 
 		private void lnkiSeek_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e )
 		{
-			Process.Start( "http://www.search.example" );
+			Utility.OpenAddress( "http://www.search.example" );
 		}
 
 		#endregion

@@ -162,7 +162,7 @@ namespace VelteVel.Views
 			{
 				if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
 				{
-					System.Diagnostics.Process.Start(uri.AbsoluteUri);
+					Utility.OpenAddress(uri.AbsoluteUri);
 				}
 			}
 			else if (m_uriPage != null && Uri.TryCreate(m_uriPage, strTarget, out uri))

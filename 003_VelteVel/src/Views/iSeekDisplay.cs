@@ -656,7 +656,7 @@ namespace VelteVel.Views
 			if( Uri.TryCreate (e.HypertextLink.Target, UriKind.Absolute, out uri) &&
 				(uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
 			{
-				System.Diagnostics.Process.Start (uri.AbsoluteUri);
+				Utility.OpenAddress (uri.AbsoluteUri);
 			}
 		}
 
