@@ -896,14 +896,27 @@ namespace TXTextControl
 			}
 		}
 
-		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), red zigzag underlines and list markers.</summary>
+		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), red zigzag underlines and list markers.
+		/// They are drawn only inside the area just repainted (Mono keeps it in its window object), so that a
+		/// translucent highlight outside it is not laid on twice.</summary>
 		protected override void WndProc(ref Message m)
 		{
+			Rectangle rcInvalid = ClientRectangle;
+			Type typeHwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+			if (m.Msg == 0x000F && IsHandleCreated && typeHwnd != null)
+			{
+				object hwnd = typeHwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
+				if (hwnd != null)
+					rcInvalid = (Rectangle)typeHwnd.GetProperty("Invalid").GetValue(hwnd, null);
+			}
 			base.WndProc(ref m);
 			if (m.Msg == 0x000F && IsHandleCreated && Len > 0)
 			{
 				using (Graphics g = CreateGraphics())
+				{
+					g.SetClip(rcInvalid);
 					PaintExtras(g);
+				}
 			}
 		}
 

@@ -182,6 +182,9 @@ namespace TXTextControl
 		public TextChar GetItem(Point point, bool nearest)
 		{
 			int intIndex = m_tc.GetCharIndexFromPosition(point);
+			// Mono answers the nearest character boundary: over a character's right half, the next character.
+			if (intIndex > 0 && m_tc.CharBounds(intIndex - 1, true).Contains(point))
+				intIndex--;
 			if (intIndex < 0 || intIndex >= m_tc.Len)
 				return null;
 			Rectangle rc = m_tc.CharBounds(intIndex, true);

@@ -191,6 +191,7 @@ namespace VelteVel.Views
 			this.txtScratch.AccessibleDescription = resources.GetString("txtScratch.AccessibleDescription");
 			this.txtScratch.AccessibleName = resources.GetString("txtScratch.AccessibleName");
 			this.txtScratch.AllowDrop = true;
+			this.txtScratch.Controls.Add(this.findarrow);
 			this.txtScratch.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("txtScratch.Anchor")));
 			this.txtScratch.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("txtScratch.BackgroundImage")));
 			this.txtScratch.ContextMenu = this.ctxmnuText;

@@ -463,11 +463,10 @@ namespace VelteVel.Views
 				if( m_ImageTopBarBack != null )
 					m_ImageTopBarBack.Dispose();
 
-				// The bar image can only be built once the window handle exists. Until then, the
-				// old bitmap has been disposed and no new one is made.
-				if( ! Control.ReferenceEquals( this.Handle, System.IntPtr.Zero  )  )
+				// The bar image is built without the window handle: reading it here, before the
+				// tooltip has its parent, would make the window outside the form.
 				{	
-					m_ImageTopBarBack = new Bitmap(m_rcTitle.Width,m_rcTitle.Height,this.CreateGraphics () );
+					m_ImageTopBarBack = new Bitmap(m_rcTitle.Width,m_rcTitle.Height );
 					g = Graphics.FromImage( m_ImageTopBarBack );
 					LinearGradientBrush	myLinearGradientBrush = 
 						new LinearGradientBrush(
