@@ -297,7 +297,12 @@ namespace TXTextControl
 			int intPage = m_dicPrinting[document];
 			int intLast = document.PrinterSettings.PrintRange == PrintRange.SomePages ? Math.Min(document.PrinterSettings.ToPage, lay.Pages.Count) : lay.Pages.Count;
 			Graphics g = e.Graphics;
-			// Points to page units, done by hand: libgdiplus ignores PageUnit for text positions.
+			// Points to page units, done by hand: libgdiplus places text in device units whatever the
+			// PageUnit, points on the printer (where shapes are then drawn in points too, and a font
+			// sized in points would come out 96/72 too large) and hundredths of an inch in the preview.
+			bool blnPrinter = !document.PrintController.IsPreview;
+			if (blnPrinter)
+				g.PageUnit = GraphicsUnit.Point;
 			GraphicsUnit unit = g.PageUnit;
 			float k = unit == GraphicsUnit.Pixel ? g.DpiX / 72f : unit == GraphicsUnit.Point ? 1f : unit == GraphicsUnit.Inch ? 1 / 72f
 				: unit == GraphicsUnit.Document ? 300 / 72f : unit == GraphicsUnit.Millimeter ? 25.4f / 72 : 100 / 72f;
@@ -310,8 +315,10 @@ namespace TXTextControl
 					if (item.Fmt.Back != 0)
 						using (Brush brush = new SolidBrush(item.Fmt.BackColor))
 							g.FillRectangle(brush, x, y, w, item.Height * k);
+					Font font = item.Fmt.GetFont(100);
+					using (Font fontDevice = blnPrinter ? new Font(font.FontFamily, font.SizeInPoints, font.Style, GraphicsUnit.Pixel) : null)
 					using (Brush brush = new SolidBrush(item.Fmt.ForeColor))
-						g.DrawString(item.Text, item.Fmt.GetFont(100), brush, x, y, PageLayout.Format);
+						g.DrawString(item.Text, fontDevice ?? font, brush, x, y, PageLayout.Format);
 					if ((item.Fmt.Ul & 2) != 0)
 						g.DrawLine(Pens.Black, x, fltBase + 1.5f * k, x + w, fltBase + 1.5f * k);
 					for (float f = 0; (item.Fmt.Ul & 0x10000) != 0 && f < item.Width; f += 2)

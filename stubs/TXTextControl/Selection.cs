@@ -31,7 +31,7 @@ namespace TXTextControl
 		}
 
 		#region Range and text
-		/// <summary>0-based start; setting it keeps the length (clamped to the text).</summary>
+		/// <summary>0-based start; setting it leaves a caret there (length 0), as SelStart does.</summary>
 		public int Start
 		{
 			get { return m_tc == null ? m_intStart : m_tc.Ui(() => m_tc.SelectionStart); }
@@ -43,7 +43,7 @@ namespace TXTextControl
 					m_tc.Ui(() =>
 					{
 						int intStart = Math.Max(0, Math.Min(value, m_tc.Len));
-						m_tc.Select(intStart, Math.Min(m_tc.SelectionLength, m_tc.Len - intStart));
+						m_tc.Select(intStart, 0);
 						return 0;
 					});
 			}

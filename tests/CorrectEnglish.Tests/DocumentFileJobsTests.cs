@@ -338,15 +338,17 @@ namespace VelteVel.Tests
 		{
 			using (ConsoleWindow console = Open())
 			{
-				string strWord = "Printed" + DateTime.Now.Ticks;
-				Type(console, strWord + " page one.\fPage two.");
+				// Pages of short lines: every line stands inside the printed pages.
+				string[] astrLines = new[] { "Printed" + DateTime.Now.Ticks }.Concat(Enumerable.Range(2, 120).Select(i => "Line " + i)).ToArray();
+				Type(console, string.Join("\n", astrLines));
 				DateTime dtStart = DateTime.Now.AddSeconds(-1);
 				using (new Modal(Modal.Click("OK")))
 					Handler(console, "mnuitFile_Print_Click");
 
 				string strPdf = null;
-				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => PdfText(p).Contains(strWord))) != null, 60000));
-				Assert.Contains("Page two.", PdfText(strPdf).Split('\f')[1]);
+				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => PdfText(p).Contains(astrLines[0]))) != null, 60000));
+				Assert.True(PdfText(strPdf).Split('\f').Length > 2);
+				Assert.Empty(astrLines.Except(PdfText(strPdf).Split('\n', '\f').Select(str => str.Trim())));
 			}
 		}
 

@@ -108,18 +108,22 @@ namespace VelteVel.Tests
 				string[] styles = txt.ParagraphStyles.Cast<ParagraphStyle>().Select(ps => ps.Name).ToArray();
 				Assert.Empty(new[] { "APA Text", "MLA Text", "CMS Text" }.Except(styles));
 
-				// Ctrl+T, at the current position (the end).
-				txt.Text = "ZZZ";
-				txt.Selection.Start = 3;
-				Answer<TemplateBrowser>(dlg =>
+				// Ctrl+T, at the current position: Memo, then Cover Letter, leave the text after it whole.
+				foreach (int intTemplate in new[] { 6, 4 })
 				{
-					H.Get<ListView>(dlg, "lvwTemplates").Items[6].Selected = true;
-					H.Get<Button>(dlg, "btnOk").PerformClick();
-				});
-				Answer<TemplateInputForm>(dlg => H.Get<Button>(dlg, "btnOK").PerformClick());
-				H.Call(console, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.T));
-				Assert.StartsWith("ZZZ", txt.Text);
-				Assert.Contains("Memorandum", txt.Text);
+					txt.Text = "ZZZ TAIL-AFTER-CARET-0123456789 end.";
+					txt.Selection.Start = 3;
+					Answer<TemplateBrowser>(dlg =>
+					{
+						H.Get<ListView>(dlg, "lvwTemplates").Items[intTemplate].Selected = true;
+						H.Get<Button>(dlg, "btnOk").PerformClick();
+					});
+					Answer<TemplateInputForm>(dlg => H.Get<Button>(dlg, "btnOK").PerformClick());
+					H.Call(console, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.T));
+					Assert.StartsWith("ZZZ", txt.Text);
+					Assert.EndsWith(" TAIL-AFTER-CARET-0123456789 end.", txt.Text);
+					Assert.Contains(intTemplate == 6 ? "Memorandum" : "Sincerely", txt.Text);
+				}
 			}
 		}
 
