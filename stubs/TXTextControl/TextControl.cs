@@ -896,7 +896,7 @@ namespace TXTextControl
 			}
 		}
 
-		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), red zigzag underlines and list markers.
+		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), underlines, red zigzag underlines and list markers.
 		/// They are drawn only inside the area just repainted (Mono keeps it in its window object), so that a
 		/// translucent highlight outside it is not laid on twice.</summary>
 		protected override void WndProc(ref Message m)
@@ -928,12 +928,15 @@ namespace TXTextControl
 				for (int i = Math.Max(0, intFirst - 1); i <= intLast && i < Len; i++)
 				{
 					CharFmt cf = m_lstFmt[i];
-					if ((cf.Ul & 0x10000) == 0 && cf.Back == 0 || m_strText[i] == '\n')
+					if ((cf.Ul & 0x10003) == 0 && cf.Back == 0 || m_strText[i] == '\n')
 						continue;
 					Rectangle rc = CharBounds(i, true);
 					if (cf.Back != 0)
 						using (Brush brush = new SolidBrush(Color.FromArgb(110, cf.BackColor)))
 							g.FillRectangle(brush, rc);
+					for (int n = 0; n < (cf.Ul & 3); n++)
+						using (Pen penUl = new Pen(cf.ForeColor))
+							g.DrawLine(penUl, rc.Left, rc.Bottom - 2 - 2 * n, rc.Right, rc.Bottom - 2 - 2 * n);
 					for (int x = rc.Left; (cf.Ul & 0x10000) != 0 && x < rc.Right; x += 2)
 						g.DrawLine(pen, x, rc.Bottom - 1 - (x / 2 % 2), x + 2, rc.Bottom - 1 - ((x / 2 + 1) % 2));
 				}

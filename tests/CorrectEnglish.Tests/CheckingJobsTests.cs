@@ -440,7 +440,15 @@ namespace VelteVel.Tests
 
 			Assert.Equal(new[] { "Capitalization/1", "Doubled word/1", "Extra spaces/1", "Incorrect article/1", "Spelling/1", "Weak word/3" }, lstRows);
 			Assert.Equal("Basic Check,Grammar and Usage,Style Choice,Word Choice", strByCategory);
-			Assert.True(ConsoleHarness.WaitFor(() => ConsoleHarness.PrintedPdfs(dtStart).Length > 0, 30000));
+			// The headings stand over their columns; each row prints its description and example.
+			string strReport = null;
+			Assert.True(ConsoleHarness.WaitFor(() => (strReport = ConsoleHarness.PrintedPdfs(dtStart).Select(p => ConsoleHarness.PdfText(p, "-layout")).FirstOrDefault(str => str.Contains("Error Report"))) != null, 30000));
+			string[] astrLines = strReport.Split('\n');
+			string strHeadings = astrLines.First(l => l.Contains("No."));
+			string strRow = astrLines.First(l => l.Contains("Spelling"));
+			Assert.Equal(strHeadings.IndexOf("No."), strRow.IndexOf("1."));
+			Assert.Equal(strHeadings.IndexOf("Example"), strRow.IndexOf("Ths is is a test"));
+			Assert.Contains("Errors in spelling.", strRow);
 		}
 
 		[Fact]

@@ -156,6 +156,17 @@ namespace VelteVel.Tests
 				.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Where(p => File.GetLastWriteTime(p) > dtSince).ToArray();
 		}
 
+		/// <summary>
+		/// The text of a PDF (pdftotext; "-layout" keeps the columns).
+		/// </summary>
+		public static string PdfText(string strPath, string strOptions = "")
+		{
+			System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", strOptions + " \"" + strPath + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
+			string str = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			return str;
+		}
+
 		private static FieldInfo FindField(Type type, string strField)
 		{
 			for (Type t = type; t != null; t = t.BaseType)

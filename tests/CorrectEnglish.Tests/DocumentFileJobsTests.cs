@@ -211,13 +211,6 @@ namespace VelteVel.Tests
 			}
 		}
 
-		private static string PdfText(string strPath)
-		{
-			Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + strPath + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
-			string str = p.StandardOutput.ReadToEnd();
-			p.WaitForExit();
-			return str;
-		}
 		#endregion
 
 		[Fact]
@@ -315,7 +308,7 @@ namespace VelteVel.Tests
 				string strPdf = Path.Combine(FilesDir, "save.pdf");
 				using (new Modal(Modal.File(strPdf)))
 					Handler(console, "mnuitFile_SaveAs_Click");
-				Assert.Contains("Saved text. One. Two.", PdfText(strPdf));
+				Assert.Contains("Saved text. One. Two.", H.PdfText(strPdf));
 			}
 		}
 
@@ -346,9 +339,9 @@ namespace VelteVel.Tests
 					Handler(console, "mnuitFile_Print_Click");
 
 				string strPdf = null;
-				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => PdfText(p).Contains(astrLines[0]))) != null, 60000));
-				Assert.True(PdfText(strPdf).Split('\f').Length > 2);
-				Assert.Empty(astrLines.Except(PdfText(strPdf).Split('\n', '\f').Select(str => str.Trim())));
+				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => H.PdfText(p).Contains(astrLines[0]))) != null, 60000));
+				Assert.True(H.PdfText(strPdf).Split('\f').Length > 2);
+				Assert.Empty(astrLines.Except(H.PdfText(strPdf).Split('\n', '\f').Select(str => str.Trim())));
 			}
 		}
 

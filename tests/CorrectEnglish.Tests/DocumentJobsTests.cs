@@ -61,6 +61,10 @@ namespace VelteVel.Tests
 				Assert.True(H.WaitFor(() => cbo.Items.Count > 0, 30000));
 				Assert.Equal(new[] { "ACA", "CIT", "ELL" }, cbo.Items.OfType<RevisionTipsService.RevisionField>().Select(f => f.Version).OrderBy(s => s));
 
+				// A field header selects the field's default task.
+				cbo.SelectedItem = cbo.Items.OfType<RevisionTipsService.RevisionField>().First(f => f.Version == "ACA");
+				Assert.Equal("Argumentative essay", Assert.IsType<RevisionTipsService.RevisionTask>(cbo.SelectedItem).Label);
+
 				cbo.SelectedItem = cbo.Items.OfType<RevisionTipsService.RevisionTask>().First(t => t.Label == "Research paper");
 				TextControl tips = H.Get<TextControl>(H.Get<RevisionTipsViewer>(console, "revTipsViewer"), "txtTips");
 				Assert.True(H.WaitFor(() => tips.Text.Contains("Cite every source"), 10000));

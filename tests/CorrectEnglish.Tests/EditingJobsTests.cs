@@ -138,6 +138,7 @@ namespace VelteVel.Tests
 				txt.Text = "Plain words\nSecond line";
 				txt.Select(6, 5);
 				Handler(console, "btnFontBold_Click");
+				Handler(console, "btnFontUnderline_Click");
 				ComboBox cboFonts = H.Get<ComboBox>(console, "cboFonts");
 				cboFonts.SelectedItem = cboFonts.Items.Cast<string>().First(s => s != txt.Selection.FontName);
 				ComboBox cboSize = H.Get<ComboBox>(console, "cboFontSize");
@@ -145,6 +146,7 @@ namespace VelteVel.Tests
 				Handler(console, "btnTextCentered_Click");
 				Handler(console, "btnBullets_Click");
 				Assert.True(txt.Selection.Bold);
+				Assert.Equal(FontUnderlineStyle.Single, txt.Selection.Underline);
 				Assert.Equal((string)cboFonts.SelectedItem, txt.Selection.FontName);
 				Assert.Equal(360, txt.Selection.FontSize);
 				Assert.Equal(TXTextControl.HorizontalAlignment.Center, txt.Selection.ParagraphFormat.Alignment);

@@ -70,9 +70,6 @@ namespace VelteVel.Tests
 				Options(console,
 					delegate(Form frm)
 					{
-						ComboBox cboLanguages = ConsoleHarness.Get<ComboBox>(frm, "cboDescriptionLanguage");
-						cboLanguages.SelectedIndex = 1;
-						cboLanguages.SelectedIndex = 0;
 						ComboBox cboFonts = ConsoleHarness.Get<ComboBox>(frm, "cboLangFonts");
 						cboFonts.SelectedIndex = cboFonts.Items.IndexOf("DejaVu Serif");
 						ConsoleHarness.Get<NumericUpDown>(frm, "nudTooltipPopupDelay").Value = 800;
@@ -98,13 +95,24 @@ namespace VelteVel.Tests
 						return true;
 					},
 					frm => Dialogs.Running == 0 && Button(frm, "btnOk"));
+				// Opened again, Options shows the saved font of the description language and saves a new size.
+				string strFont = null;
+				Options(console, delegate(Form frm)
+				{
+					strFont = ConsoleHarness.Get<ComboBox>(frm, "cboLangFonts").Text;
+					ComboBox cboSize = ConsoleHarness.Get<ComboBox>(frm, "cboLangFontsize");
+					cboSize.Text = "16";
+					ConsoleHarness.Call(frm, "cboLangFontsize_Validated", cboSize, EventArgs.Empty);
+					return Button(frm, "btnOk");
+				});
+				Assert.Equal("DejaVu Serif", strFont);
 				saved = Utility.LoadSettings(Path.Combine(ConsoleHarness.AppDataPath, "CEConfig.xml"));
 				Assert.NotEqual(DateTime.MinValue, ConsoleHarness.Get<DateTime>(console, "m_dtServiceInvoked"));
 				Assert.True(ConsoleHarness.WaitFor(() => !ConsoleHarness.Get<bool>(console, "m_blnProcessing"), 30000));
 				Assert.Equal(800, ConsoleHarness.Get<System.Windows.Forms.Timer>(console, "m_timerPopupError").Interval);
 				Assert.Equal(intGreen, ConsoleHarness.Get<Color>(ConsoleHarness.Get<InfoBox>(console, "infoboxBasicCheck"), "m_clrStatus").ToArgb());
 			}
-			Assert.Contains(saved.Languages, l => l.LangID == 1033 && l.Font.FontName == "DejaVu Serif");
+			Assert.Contains(saved.Languages, l => l.LangID == 1033 && l.Font.FontName == "DejaVu Serif" && l.Font.FontSize == 16);
 			Assert.Equal(14, saved.TooltipFont.FontSize);
 			Assert.Equal(800, saved.TooltipPopupDelay);
 			Assert.Equal(600000, saved.AutoBackupInterval);

@@ -732,14 +732,14 @@ namespace VelteVel.Views
 		private void btnFontUnderline_Click(object sender, System.EventArgs e)
 		{
 			// The button cycles between single and double underline. It never clears the
-			// underline.
+			// underline; a selection with none gets a single underline.
 			if( txtScratch.Selection.IsCommonValueSelected(TXTextControl.Selection.Attribute.Underline) )
 			{
 				if( txtScratch.Selection.Underline == TXTextControl.FontUnderlineStyle.Single )
 				{
 					txtScratch.Selection.Underline = TXTextControl.FontUnderlineStyle.Doubled;
 				}
-				else if( txtScratch.Selection.Underline == TXTextControl.FontUnderlineStyle.Doubled )
+				else
 				{
 					txtScratch.Selection.Underline = TXTextControl.FontUnderlineStyle.Single;
 				}

@@ -210,8 +210,8 @@ namespace VelteVel.Views
         /// </summary>
         private void cboDocumentType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Picking a header moves the selection down to that field's default task, counting
-            // from the header's index. If no task is marked default, the offset stays 0 and the
+            // Picking a header moves the selection down to that field's default task: task i
+            // stands i + 1 below the header. If no task is marked default, the offset stays 0 and the
             // selection remains on the header.
             if (cboDocumentType.SelectedItem is RevisionField)
             {
@@ -223,7 +223,7 @@ namespace VelteVel.Views
                     RevisionTask rt = (RevisionTask)rf.Tasks[i];
                     if (rt.IsDefault)
                     {
-                        navOffset = i;
+                        navOffset = i + 1;
                         break;
                     }
                 }

@@ -142,6 +142,27 @@ namespace VelteVel.Views
 							cboErrorMarkingTypes.SelectedIndex = 2;
 							break;
 					}
+					if(m_CorrectEnglishOptions.Languages != null)
+					{
+						// These are fresh LanguageOption and FontData objects, so edits made
+						// through m_LangOptions never reach the objects in Languages. A language
+						// with no Font keeps a null Font in the copy.
+						m_LangOptions = new LanguageOption[m_CorrectEnglishOptions.Languages.Length];
+						for(int i=0;i<m_CorrectEnglishOptions.Languages.Length;i++)
+						{
+							LanguageOption lang = m_CorrectEnglishOptions.Languages[i];
+							LanguageOption newLang = new LanguageOption();
+							newLang.Language = lang.Language;
+							newLang.LangID = lang.LangID;
+							if(lang.Font != null)
+							{
+								newLang.Font = new FontData();
+								newLang.Font.FontName = lang.Font.FontName;
+								newLang.Font.FontSize = lang.Font.FontSize;
+							}
+							m_LangOptions[i] = newLang;
+						}
+					}
 					int idx = -1;
 				
 					switch(m_CorrectEnglishOptions.DescLangID)
@@ -189,27 +210,6 @@ namespace VelteVel.Views
 						m_CorrectEnglishOptions.DescLangID = 1033;
 					}
 
-					if(m_CorrectEnglishOptions.Languages != null)
-					{
-						// These are fresh LanguageOption and FontData objects, so edits made
-						// through m_LangOptions never reach the objects in Languages. A language
-						// with no Font keeps a null Font in the copy.
-						m_LangOptions = new LanguageOption[m_CorrectEnglishOptions.Languages.Length];
-						for(int i=0;i<m_CorrectEnglishOptions.Languages.Length;i++)
-						{
-							LanguageOption lang = m_CorrectEnglishOptions.Languages[i];
-							LanguageOption newLang = new LanguageOption();
-							newLang.Language = lang.Language;
-							newLang.LangID = lang.LangID;
-							if(lang.Font != null)
-							{
-								newLang.Font = new FontData();
-								newLang.Font.FontName = lang.Font.FontName;
-								newLang.Font.FontSize = lang.Font.FontSize;
-							}
-							m_LangOptions[i] = newLang;
-						}
-					}
 					chkCheckWordCustomDictinaryAtStartUp.Checked = m_CorrectEnglishOptions.CheckWordCustomDictionaryAtStartUp;
 					clrpatchRuleOverlap.Color = m_CorrectEnglishOptions.RuleOverlapColor;
 					tvwRuleColors.BeginUpdate();

@@ -535,6 +535,9 @@ namespace VelteVel.Views
             Graphics dc = this.CreateGraphics();
             m_PrintInfo.DpiX = dc.DpiX;
             m_PrintInfo.DpiY = dc.DpiY;
+            // Mono sets up the paper once, at the start of the document, from the default page
+            // settings, so the landscape choice made for each page is made for them too.
+            m_PrintDocument_QueryPageSettings(sender, new QueryPageSettingsEventArgs(m_PrintDocument.DefaultPageSettings));
 
             // These are reset so a second print from the same dialog starts at the first item and
             // on page one.
@@ -622,9 +625,10 @@ namespace VelteVel.Views
         {
             Graphics dc = e.Graphics;
             // Drawing units become hundredths of an inch, the same unit as MarginBounds, so margin
-            // coordinates can be used directly.
-            dc.PageUnit = GraphicsUnit.Inch;
-            dc.PageScale = 0.01f;
+            // coordinates can be used directly. They are points scaled by 0.72: Mono places and
+            // clips text by the world transform alone, whatever the page unit and scale.
+            dc.PageUnit = GraphicsUnit.Point;
+            dc.ScaleTransform(0.72f, 0.72f);
             Rectangle rcMargins = e.MarginBounds;
             float fltValueX = (float)rcMargins.X;
             float fltValueY = (float)rcMargins.Y;
@@ -653,7 +657,7 @@ namespace VelteVel.Views
                 fltValueY += headerfont.GetHeight(dc) + 5;
                 dc.DrawString(DateTime.Today.ToShortDateString() + " " + DateTime.Now.ToShortTimeString(), headerfont, Brushes.Black, fltValueX, fltValueY);
                 fltValueY += headerfont.GetHeight(dc) + 30;
-
+                fltValueX = (float)rcMargins.X;
             }
             Font font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold);
             dc.DrawString("No.", font, Brushes.Black, fltValueX, fltValueY);
