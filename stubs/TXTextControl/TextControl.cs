@@ -896,18 +896,20 @@ namespace TXTextControl
 			}
 		}
 
+		/// <summary>Mono's window object, which holds the area a paint message repaints.</summary>
+		private static readonly Type s_typeHwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+
 		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), underlines, red zigzag underlines and list markers.
 		/// They are drawn only inside the area just repainted (Mono keeps it in its window object), so that a
 		/// translucent highlight outside it is not laid on twice.</summary>
 		protected override void WndProc(ref Message m)
 		{
 			Rectangle rcInvalid = ClientRectangle;
-			Type typeHwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
-			if (m.Msg == 0x000F && IsHandleCreated && typeHwnd != null)
+			if (m.Msg == 0x000F && IsHandleCreated && s_typeHwnd != null)
 			{
-				object hwnd = typeHwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
+				object hwnd = s_typeHwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
 				if (hwnd != null)
-					rcInvalid = (Rectangle)typeHwnd.GetProperty("Invalid").GetValue(hwnd, null);
+					rcInvalid = (Rectangle)s_typeHwnd.GetProperty("Invalid").GetValue(hwnd, null);
 			}
 			base.WndProc(ref m);
 			if (m.Msg == 0x000F && IsHandleCreated && Len > 0)

@@ -338,10 +338,10 @@ namespace VelteVel.Tests
 				using (new Modal(Modal.Click("OK")))
 					Handler(console, "mnuitFile_Print_Click");
 
-				string strPdf = null;
-				Assert.True(H.WaitFor(() => (strPdf = H.PrintedPdfs(dtStart).FirstOrDefault(p => H.PdfText(p).Contains(astrLines[0]))) != null, 60000));
-				Assert.True(H.PdfText(strPdf).Split('\f').Length > 2);
-				Assert.Empty(astrLines.Except(H.PdfText(strPdf).Split('\n', '\f').Select(str => str.Trim())));
+				string strText = null;
+				Assert.True(H.WaitFor(() => (strText = H.PrintedPdfs(dtStart).Select(p => H.PdfText(p)).FirstOrDefault(str => str.Contains(astrLines[0]))) != null, 60000));
+				Assert.True(strText.Split('\f').Length > 2);
+				Assert.Empty(astrLines.Except(strText.Split('\n', '\f').Select(str => str.Trim())));
 			}
 		}
 
