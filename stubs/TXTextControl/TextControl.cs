@@ -896,8 +896,10 @@ namespace TXTextControl
 			}
 		}
 
-		/// <summary>Mono's window object, which holds the area a paint message repaints.</summary>
+		/// <summary>Mono's window object, which holds the area a paint message repaints: its lookup by handle and that area.</summary>
 		private static readonly Type s_typeHwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+		private static readonly MethodInfo s_methodHwndFromHandle = s_typeHwnd == null ? null : s_typeHwnd.GetMethod("ObjectFromHandle");
+		private static readonly PropertyInfo s_propertyHwndInvalid = s_typeHwnd == null ? null : s_typeHwnd.GetProperty("Invalid");
 
 		/// <summary>After painting, draws what Mono's RichTextBox does not: highlights (translucent), underlines, red zigzag underlines and list markers.
 		/// They are drawn only inside the area just repainted (Mono keeps it in its window object), so that a
@@ -907,9 +909,9 @@ namespace TXTextControl
 			Rectangle rcInvalid = ClientRectangle;
 			if (m.Msg == 0x000F && IsHandleCreated && s_typeHwnd != null)
 			{
-				object hwnd = s_typeHwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
+				object hwnd = s_methodHwndFromHandle.Invoke(null, new object[] { Handle });
 				if (hwnd != null)
-					rcInvalid = (Rectangle)s_typeHwnd.GetProperty("Invalid").GetValue(hwnd, null);
+					rcInvalid = (Rectangle)s_propertyHwndInvalid.GetValue(hwnd, null);
 			}
 			base.WndProc(ref m);
 			if (m.Msg == 0x000F && IsHandleCreated && Len > 0)
