@@ -451,6 +451,28 @@ namespace VelteVel.Tests
 		}
 
 		[Fact]
+		public void AutoSaveOfATextDocumentAsksItsEncodingOnTheEditorThread()
+		{
+			using (ConsoleWindow console = Open())
+			{
+				string strTxt = Path.Combine(FilesDir, "backup.txt");
+				System.IO.File.WriteAllText(strTxt, "Draft.");
+				using (new Modal(Modal.TextMode(false)))
+					H.Call(console, "OpenFile", strTxt);
+				Checked(console);
+				Type(console, " More.");
+				Thread.Sleep(20);
+				Thread threadDialog = null;
+				using (new Modal(f => { threadDialog = Thread.CurrentThread; Modal.TextMode(false)(f); }))
+				{
+					ThreadPool.QueueUserWorkItem(o => H.Call(console, "AutoSaveCallback", o));
+					Assert.True(H.WaitFor(() => H.Get<StatusBarPanel>(console, "barpanel").Text.StartsWith("Backup made"), 10000));
+				}
+				Assert.Same(Thread.CurrentThread, threadDialog);
+			}
+		}
+
+		[Fact]
 		public void GreetingDoNotShowAgainIsSaved()
 		{
 			using (ConsoleWindow console = Open())

@@ -577,8 +577,9 @@ namespace VelteVel.Views
 		}
 
 		/// <summary>
-		/// This has the WaitCallback signature, so it may run off the UI thread. Status updates go
-		/// through BeginInvoke instead of touching controls here.
+		/// This has the WaitCallback signature, so it may run off the UI thread. The backup, which
+		/// touches the editor and may show a dialog, goes through Invoke and status updates through
+		/// BeginInvoke instead of touching controls here.
 		/// </summary>
 		private void AutoSaveCallback(object param)
 		{
@@ -597,17 +598,17 @@ namespace VelteVel.Views
 			bool blnSavedSuccessfully = true;
 			// Backs up only when the document changed after the last backup. An unchanged document
 			// still reports success.
-			if (m_dtLastModified > m_dtLastBackup)
+			if (m_dtLastModified > m_dtLastBackup && m_blnHandleValid)
 			{
-				blnSavedSuccessfully = this.Backup();
+				blnSavedSuccessfully = (bool)this.Invoke(new Func<bool>(this.Backup));
 				if (blnSavedSuccessfully)
 				{
 					m_dtLastBackup = System.DateTime.Now;
 				}
 			}
 
-			// BeginInvoke needs a created window handle, so the status report is dropped once the
-			// handle isn't valid.
+			// Invoke and BeginInvoke need a created window handle, so the backup and the status
+			// report are dropped once the handle isn't valid.
 			if (m_blnHandleValid)
 			{
 				this.BeginInvoke(new WaitCallback(AutoSaveCompleted), new object[] { blnSavedSuccessfully});
