@@ -140,6 +140,9 @@ namespace Microsoft.Office.Interop.Word
 			Name = System.IO.Path.GetFileName(strFileName);
 			Path = System.IO.Path.GetDirectoryName(strFileName);
 			string strContent = File.ReadAllText(strFileName);
+			// Made without its window, Mono's RichTextBox makes it when pasted RTF sets a paragraph
+			// indent (\li), and that gives all the text its default font.
+			m_rtbContent.CreateControl();
 			string strRtf = "";
 			if (strFileName.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase))
 			{

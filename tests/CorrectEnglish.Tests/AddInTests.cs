@@ -13,7 +13,8 @@ namespace VelteVel.Tests
 {
 	/// <summary>
 	/// Issue 9: the add-in, as its host joins it, sends the document's text to the console and
-	/// pastes the console's corrected text back into the document.
+	/// pastes the console's corrected text back into the document; a selection is corrected in
+	/// place and the text around it keeps its formatting.
 	/// </summary>
 	public class AddInTests
 	{
@@ -21,9 +22,11 @@ namespace VelteVel.Tests
 		public void CorrectionComesBackIntoTheDocument()
 		{
 			string strFile = Path.Combine(ConsoleHarness.DataHome, "addin.rtf");
-			File.WriteAllText(strFile, @"{\rtf1\ansi This is teh document we wrote.\par}");
+			File.WriteAllText(strFile, @"{\rtf1\ansi{\fonttbl{\f0 DejaVu Serif;}{\f1 DejaVu Sans;}}\f0\fs24 First stays.\par\f1\fs20 This is teh {\b document} we wrote.\par}");
 			Word.Application appWord = new Word.Application("12.0");
 			appWord.Open(strFile);
+			appWord.Selection.Start = appWord.ActiveDocument.Text.IndexOf("This");
+			appWord.Selection.End = appWord.ActiveDocument.Text.IndexOf("wrote.") + 6;
 			Array custom = new object[0];
 			CorrectEnglish addin = new CorrectEnglish();
 			addin.OnConnection(appWord, ext_ConnectMode.ext_cm_Startup, null, ref custom);
@@ -43,7 +46,13 @@ namespace VelteVel.Tests
 			addin.LaunchCE(null);
 			addin.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
 
-			Assert.Equal("This is the document we wrote.", appWord.ActiveDocument.Text.Trim());
+			Assert.Equal("First stays.\nThis is the document we wrote.", appWord.ActiveDocument.Text.Trim());
+			RichTextBox rtb = ConsoleHarness.Get<RichTextBox>(appWord.ActiveDocument, "m_rtbContent");
+			rtb.Select(0, 5);
+			Assert.Equal("DejaVu Serif", rtb.SelectionFont.Name);
+			Assert.Equal(12, rtb.SelectionFont.Size);
+			rtb.Select(rtb.Text.IndexOf("document"), 8);
+			Assert.True(rtb.SelectionFont.Bold);
 		}
 
 		/// <summary>
