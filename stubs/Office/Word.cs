@@ -231,13 +231,17 @@ namespace Microsoft.Office.Interop.Word
 
 		/// <summary>
 		/// Replaces the characters from start to end with the RTF; the selection then sits after it.
+		/// Mono's RichTextBox pastes RTF rightly only at the end of its text, so the text after the
+		/// range is kept as RTF and pasted back after the new RTF.
 		/// </summary>
 		internal void ReplaceRtf(int intStart, int intEnd, string strRtf)
 		{
-			int intKept = m_rtbContent.TextLength - (intEnd - intStart);
-			m_rtbContent.Select(intStart, intEnd - intStart);
+			string strRest = GetRtf(intEnd, m_rtbContent.TextLength);
+			m_rtbContent.Select(intStart, m_rtbContent.TextLength - intStart);
 			m_rtbContent.SelectedRtf = strRtf;
-			Selection.Start = Selection.End = intStart + m_rtbContent.TextLength - intKept;
+			Selection.Start = Selection.End = m_rtbContent.TextLength;
+			m_rtbContent.Select(Selection.End, 0);
+			m_rtbContent.SelectedRtf = strRest;
 		}
 	}
 

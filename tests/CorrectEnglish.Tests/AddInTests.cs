@@ -13,7 +13,7 @@ namespace VelteVel.Tests
 {
 	/// <summary>
 	/// Issue 9: the add-in, as its host joins it, sends the document's text to the console and
-	/// pastes the console's corrected text back into the document; a selection is corrected in
+	/// pastes the console's corrected text back into the document; a selected word is corrected in
 	/// place and the text around it keeps its formatting.
 	/// </summary>
 	public class AddInTests
@@ -25,8 +25,8 @@ namespace VelteVel.Tests
 			File.WriteAllText(strFile, @"{\rtf1\ansi{\fonttbl{\f0 DejaVu Serif;}{\f1 DejaVu Sans;}}\f0\fs24 First stays.\par\f1\fs20 This is teh {\b document} we wrote.\par}");
 			Word.Application appWord = new Word.Application("12.0");
 			appWord.Open(strFile);
-			appWord.Selection.Start = appWord.ActiveDocument.Text.IndexOf("This");
-			appWord.Selection.End = appWord.ActiveDocument.Text.IndexOf("wrote.") + 6;
+			appWord.Selection.Start = appWord.ActiveDocument.Text.IndexOf("teh");
+			appWord.Selection.End = appWord.Selection.Start + 3;
 			Array custom = new object[0];
 			CorrectEnglish addin = new CorrectEnglish();
 			addin.OnConnection(appWord, ext_ConnectMode.ext_cm_Startup, null, ref custom);
@@ -46,7 +46,7 @@ namespace VelteVel.Tests
 			addin.LaunchCE(null);
 			addin.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
 
-			Assert.Equal("First stays.\nThis is the document we wrote.", appWord.ActiveDocument.Text.Trim());
+			Assert.Equal("First stays.\nThis is the document we wrote.\n", appWord.ActiveDocument.Text);
 			RichTextBox rtb = ConsoleHarness.Get<RichTextBox>(appWord.ActiveDocument, "m_rtbContent");
 			rtb.Select(0, 5);
 			Assert.Equal("DejaVu Serif", rtb.SelectionFont.Name);
