@@ -448,6 +448,17 @@ namespace VelteVel
                 if (null != frmConsole)
                 {
                     frmConsole.Tag = tagArray;
+                    if (tagArray[0] == null)
+                    {
+                        try
+                        {
+                            System.Windows.Forms.Clipboard.SetDataObject("");
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("Cannot empty clipboard", ex);
+                        }
+                    }
                     // The console is modal; on return the clipboard is read for its result.
                     frmConsole.ShowDialog();
                     // The console's domain owns what it put on the clipboard, and under Mono this domain
