@@ -284,9 +284,13 @@ namespace VelteVel.ConnectionHelper
 									}
 									
 									//create new proxy
-									proxyTarget = CreateProxy(strProxyAddress, intProxyPort);
-									if (proxyTarget != null)
-										lstProxy.Add(new ProxyHolder(proxyTarget, true));
+									IWebProxy proxyNew = CreateProxy(strProxyAddress, intProxyPort);
+									if (proxyNew != null)
+									{
+										lstProxy.Add(new ProxyHolder(proxyNew, true));
+										if (proxyTarget == null)
+											proxyTarget = proxyNew;
+									}
 								}
 							}
 							m_htProxyCache.Add(strUrl, lstProxy);
