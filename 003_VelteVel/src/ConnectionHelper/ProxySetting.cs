@@ -186,8 +186,8 @@ namespace VelteVel.ConnectionHelper
 				&& proxysetting1.ProxyAutoConfigUrl == proxysetting2.ProxyAutoConfigUrl
 				&& proxysetting1.ProxyAddress == proxysetting2.ProxyAddress
 				&& proxysetting1.ProxyPort == proxysetting2.ProxyPort
-				&& proxysetting1.ProxyUsername == proxysetting2.ProxyUsername
-				&& proxysetting1.ProxyPassword == proxysetting2.ProxyPassword
+				&& BytesEqual(proxysetting1.ProxyUsername, proxysetting2.ProxyUsername)
+				&& BytesEqual(proxysetting1.ProxyPassword, proxysetting2.ProxyPassword)
 				);
 		}
 
@@ -213,6 +213,20 @@ namespace VelteVel.ConnectionHelper
 		public override bool Equals(object obj)
 		{
 			return this == obj as ProxySetting;
+		}
+
+		private static bool BytesEqual(byte[] a, byte[] b)
+		{
+			if (object.ReferenceEquals(a, b))
+				return true;
+			if (a == null || b == null || a.Length != b.Length)
+				return false;
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a[i] != b[i])
+					return false;
+			}
+			return true;
 		}
 	}
 }
