@@ -221,7 +221,7 @@ namespace VelteVel
 
         /// <summary>
         /// Uses the same language mapping and "/s" handling as GetDescription and reads the
-        /// Descriptions list. Unlike GetDescription, it has no English fallback, so an unmatched
+        /// LongDescriptions list. Unlike GetDescription, it has no English fallback, so an unmatched
         /// language returns an empty string.
         /// </summary>
         public string GetLongDescription(int intCultureID)
@@ -294,9 +294,9 @@ namespace VelteVel
                     break;
             }
 
-            for (int i = 0; i < Descriptions.Count; i++)
+            for (int i = 0; i < LongDescriptions.Count; i++)
             {
-                Description desc = Descriptions[i] as Description;
+                Description desc = LongDescriptions[i] as Description;
 
                 if (desc.LanguageID == intLangID)
                 {
