@@ -58,7 +58,7 @@ namespace VelteVel.Services
 		protected override WebRequest GetWebRequest(Uri uri)
 		{
 			HttpWebRequest request = base.GetWebRequest(uri) as HttpWebRequest;
-			request.Headers.Set("Accept-Encoding", "gzip, deflate");
+			request.Headers.Set("Accept-Encoding", "gzip");
 			return request;
 		}
 
@@ -69,7 +69,7 @@ namespace VelteVel.Services
 		/// </summary>
 		protected override WebResponse GetWebResponse(WebRequest request)
 		{
-			WebResponse response = request.GetResponse();
+			WebResponse response = base.GetWebResponse(request);
 			Stream stm = response.GetResponseStream();
 			Stream streamWithNoGzip = new MemoryStream();;
 			string gzip = response.Headers.Get("Content-Encoding"); 
@@ -85,6 +85,7 @@ namespace VelteVel.Services
 					// don't actually get the content length, we don't want to steal the stream
 					// write the uncompressed stream back into the response stream
 					StreamUtils.Copy(gzipResponseStream, streamWithNoGzip, buffer);
+					gzipResponseStream.Close();
 					// give it a started reader stream
 					streamWithNoGzip.Position = 0;
 
@@ -94,10 +95,12 @@ namespace VelteVel.Services
 					newResponse.Stream = streamWithNoGzip as MemoryStream;
 
 					//replace the old response with the new one
+					response.Close();
 					response = newResponse as WebResponse;
 				}
 				catch(Exception e)
 				{
+					response.Close();
 					// Any failure while decompressing, such as a truncated or corrupt stream,
 					// becomes a ServiceException with a user-facing message. The cause is kept as
 					// the inner exception.
