@@ -750,6 +750,9 @@ namespace VelteVel.Services
 					gF = null;
 				}
 
+				// A rejected feedback leaves its slot null.
+				result.feedback[i] = gF;
+
 			} // End of iterating through all feebacks.
 
 			// Return the result object.

@@ -350,6 +350,8 @@ namespace VelteVel.Views
 			for( int f = 0 ; f < m_SpellGrammarResult.feedback.Length ; f++ )
 			{
 				Services.GrammarFeedback grmFeedback = m_SpellGrammarResult.feedback[ f ];
+				if( grmFeedback == null )
+					continue;
 				// Feedback whose RuleClassID matches no known rule is dropped without notice.
 				ErrorData errData = htRuleID2ErrorData[ grmFeedback.RuleClassID ] as ErrorData;
 				if( errData != null )
