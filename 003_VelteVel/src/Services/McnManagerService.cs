@@ -243,19 +243,20 @@ namespace VelteVel.Services {
         protected override WebRequest GetWebRequest(Uri uri)
         {
             HttpWebRequest req = base.GetWebRequest(uri) as HttpWebRequest;
-            req.Headers.Set("Accept-Encoding", "gzip, deflate");
+            req.Headers.Set("Accept-Encoding", "gzip");
             return req;
         }
 
         protected override WebResponse GetWebResponse(WebRequest request)
         {
-            WebResponse ret = request.GetResponse();
+            WebResponse ret = base.GetWebResponse(request);
             Stream rstream = ret.GetResponseStream();
             Stream rs = new MemoryStream();
 
             string ce = ret.Headers.Get("Content-Encoding");
             if (ce != null && ce.IndexOf("gzip") != -1)
             {
+                WebResponse orig = ret;
                 try
                 {
                     GZipInputStream s = new GZipInputStream(rstream);
@@ -270,6 +271,10 @@ namespace VelteVel.Services {
                 catch (Exception e)
                 {
                     throw new ServiceException("Corrupt data.", e, "Corrupt data. Please try again.", CException.SeverityLevel.Error, "Mcn");
+                }
+                finally
+                {
+                    orig.Close();
                 }
             }
             return ret;
