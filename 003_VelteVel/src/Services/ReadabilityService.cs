@@ -95,7 +95,7 @@ namespace VelteVel.Services
 				base.GetWebRequest(uri) as HttpWebRequest;
 			// Asks for a compressed reply. GetWebResponse decodes only gzip, so any other encoding
 			// reaches the SOAP reader as received.
-			webRequest.Headers.Set("Accept-Encoding", "gzip, deflate");
+			webRequest.Headers.Set("Accept-Encoding", "gzip");
 			return webRequest;
 		}
 
@@ -107,7 +107,7 @@ namespace VelteVel.Services
 			{
 				ReceivingResult(this, EventArgs.Empty);
 			}
-			WebResponse response = request.GetResponse();	
+			WebResponse response = base.GetWebResponse(request);	
 			Stream stream = response.GetResponseStream();
 			Stream outStream = new MemoryStream();
 			string encoding = response.Headers.Get("Content-Encoding");
@@ -130,10 +130,12 @@ namespace VelteVel.Services
 					// Content-Length.
 					DummyWebResponse newResponse = new DummyWebResponse(outStream.Length, response.ContentType, response.Headers, response.ResponseUri);
 					newResponse.Stream = outStream as MemoryStream;
+					response.Close();
 					response = newResponse;
 				}
 				catch (Exception ex) 
 				{
+					response.Close();
 					// Any failure while inflating, including a truncated stream, is reported as
 					// corrupt data with Error severity.
 					throw new ServiceException("Corrupt data.", ex, 
