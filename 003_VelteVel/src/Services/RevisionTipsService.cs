@@ -155,7 +155,7 @@ namespace VelteVel.Services
 					m_WebRequest.Proxy = m_Proxy;
 				}
 				m_WebRequest.ReadWriteTimeout = m_intTimeOut;																							
-				m_WebRequest.Headers.Set("Accept-Encoding", "gzip, deflate");
+				m_WebRequest.Headers.Set("Accept-Encoding", "gzip");
 				
 				HttpWebResponse hResp = m_WebRequest.GetResponse() as HttpWebResponse;				
 				Stream stream = hResp.GetResponseStream();	
@@ -186,6 +186,7 @@ namespace VelteVel.Services
 				}
 				
 				ret = Process(destStream);
+				hResp.Close();
 			}
 			catch(SecurityException se)
 			{
