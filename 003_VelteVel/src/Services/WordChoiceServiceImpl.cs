@@ -44,7 +44,7 @@ namespace VelteVel.Services {
         protected override WebRequest GetWebRequest(Uri uri)
         {
             HttpWebRequest req = base.GetWebRequest(uri) as HttpWebRequest;
-            req.Headers.Set("Accept-Encoding", "gzip, deflate");
+            req.Headers.Set("Accept-Encoding", "gzip");
             return req;
         }
 
@@ -54,7 +54,7 @@ namespace VelteVel.Services {
             {
                 ReceivingResult(this, EventArgs.Empty);
             }
-            WebResponse ret = request.GetResponse();
+            WebResponse ret = base.GetWebResponse(request);
             Stream rstream = ret.GetResponseStream();
             Stream rs = new MemoryStream();
 
@@ -70,10 +70,12 @@ namespace VelteVel.Services {
                     rs.Position = 0;
                     DummyWebResponse drs = new DummyWebResponse(rs.Length, ret.ContentType, ret.Headers, ret.ResponseUri);
                     drs.Stream = rs as MemoryStream;
+                    ret.Close();
                     ret = drs;
                 }
                 catch (Exception e)
                 {
+                    ret.Close();
                     throw new ServiceException("Corrupt data.", e, "Corrupt data. Please try again.", CException.SeverityLevel.Error, "WORD CHOICE");
                 }
             }
