@@ -164,11 +164,12 @@ namespace VelteVel.Services
 					m_WebRequest.ReadWriteTimeout = m_intTimeOut;
 					// Only a gzip content encoding is unpacked below; any other encoding is handed
 					// to the parser as is.
-					m_WebRequest.Headers.Add("Accept-Encoding", "gzip, deflate");
+					m_WebRequest.Headers.Add("Accept-Encoding", "gzip");
 	
 					if (m_WebRequest != null)
 					{
-						HttpWebResponse response = m_WebRequest.GetResponse() as HttpWebResponse;
+						using (HttpWebResponse response = m_WebRequest.GetResponse() as HttpWebResponse)
+						{
 						Stream strm = null;
 						if (response.ContentEncoding != null
 							&& response.ContentEncoding.IndexOf("gzip") != -1)
@@ -194,6 +195,7 @@ namespace VelteVel.Services
 						}
 
 						result = SearchResultSerializer(strm);
+						}
 					}
 				}
 				catch(System.Security.SecurityException ex)
@@ -234,11 +236,12 @@ namespace VelteVel.Services
 				}
 
 				request.ReadWriteTimeout = m_intTimeOut;
-				request.Headers.Add("Accept-Encoding", "gzip, deflate");
+				request.Headers.Add("Accept-Encoding", "gzip");
 
 				if (request != null)
 				{
-					HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+					using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+					{
 					Stream strm = null;
 					if (response.ContentEncoding != null
 						&& response.ContentEncoding.IndexOf("gzip") != -1)
@@ -262,6 +265,7 @@ namespace VelteVel.Services
 					}
 
 					result = SearchResultSerializer(strm);
+					}
 				}
 			}
 			catch(System.Security.SecurityException ex)
@@ -386,6 +390,7 @@ namespace VelteVel.Services
 					}
 					catch{}
 
+					if (!reader.IsEmptyElement)
 					while (reader.Read())
 					{
 						// <page>
