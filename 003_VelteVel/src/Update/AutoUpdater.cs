@@ -142,6 +142,9 @@ namespace VelteVel.Update
 				}
 			} while (blnReattempt);
 
+			if (updList == null)
+				return new UpdateInfo[0];
+
 			// The check time is logged only when the service answered, so a failed check leaves
 			// the last-checked date unchanged.
 			if (updList != null)
