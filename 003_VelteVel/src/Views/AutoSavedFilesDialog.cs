@@ -783,6 +783,7 @@ namespace VelteVel.Views
 					// The list entry goes only if the delete succeeded or the file was already
 					// gone.
 					lstboxAutoSavedFiles.Items.Remove(lstboxAutoSavedFiles.SelectedItem);
+					SyncFileInfoHolders();
 				}
 				catch
 				{
@@ -817,6 +818,7 @@ namespace VelteVel.Views
 				}
 			}
 			lstboxAutoSavedFiles.EndUpdate();
+			SyncFileInfoHolders();
 			if (alNotRemoved.Count > 0)
 			{
 				StringBuilder sb = new StringBuilder("The following file(s) cound not be removed:\n");
@@ -868,6 +870,13 @@ namespace VelteVel.Views
 			}
 			this.PopulateAutoSavedFiles();
 			txtScratch.Load(string.Empty, TXTextControl.StringStreamType.PlainText);
+		}
+
+		private void SyncFileInfoHolders()
+		{
+			FileInfoHolder[] fihs = new FileInfoHolder[lstboxAutoSavedFiles.Items.Count];
+			lstboxAutoSavedFiles.Items.CopyTo(fihs, 0);
+			this.m_FileInfoHolders = fihs;
 		}
 
 		private void mnuitLoad_Click(object sender, System.EventArgs e)
