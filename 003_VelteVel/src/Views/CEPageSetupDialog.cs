@@ -49,8 +49,10 @@ namespace VelteVel.Views {
 				this.m_DocumentPageSettings = value;
 				if (this.m_DocumentPageSettings != null) {
 					// PaperSize is in hundredths of an inch, so a width of 850 shows as 8.50. The
-					// spinners accept values up to 22 inches, and assigning a value outside their
-					// range throws.
+					// spinners accept values up to 22 inches, and their limit is raised to a larger
+					// given size so that it can be shown.
+					this.nudPageWidth.Maximum = Math.Max(this.nudPageWidth.Maximum, ((decimal)this.m_DocumentPageSettings.PaperSize.Width) / 100);
+					this.nudPageHeight.Maximum = Math.Max(this.nudPageHeight.Maximum, ((decimal)this.m_DocumentPageSettings.PaperSize.Height) / 100);
 					this.nudPageWidth.Value = ((decimal)this.m_DocumentPageSettings.PaperSize.Width) / 100;
 					this.nudPageHeight.Value = ((decimal)this.m_DocumentPageSettings.PaperSize.Height) / 100;
 					if (this.m_DocumentPageSettings.Landscape) {
@@ -112,7 +114,12 @@ namespace VelteVel.Views {
 
 					if (this.m_DocumentPageSettings.Margins != null) {
 						// Margins are also in hundredths of an inch, so 100 shows as 1.00. The
-						// designer limits each margin spinner to between 0.1 and 22.
+						// designer limits each margin spinner to between 0.1 and 22, and the lower
+						// limit is reduced to a smaller given margin so that it can be shown.
+						this.nudLeftMargin.Minimum = Math.Min(this.nudLeftMargin.Minimum, ((decimal)this.m_DocumentPageSettings.Margins.Left) / 100);
+						this.nudRightMargin.Minimum = Math.Min(this.nudRightMargin.Minimum, ((decimal)this.m_DocumentPageSettings.Margins.Right) / 100);
+						this.nudTopMargin.Minimum = Math.Min(this.nudTopMargin.Minimum, ((decimal)this.m_DocumentPageSettings.Margins.Top) / 100);
+						this.nudBottomMargin.Minimum = Math.Min(this.nudBottomMargin.Minimum, ((decimal)this.m_DocumentPageSettings.Margins.Bottom) / 100);
 						this.nudLeftMargin.Value = ((decimal)this.m_DocumentPageSettings.Margins.Left) / 100;
 						this.nudRightMargin.Value = ((decimal)this.m_DocumentPageSettings.Margins.Right) / 100;
 						this.nudTopMargin.Value = ((decimal)this.m_DocumentPageSettings.Margins.Top) / 100;
@@ -1020,6 +1027,8 @@ namespace VelteVel.Views {
 					return;
 				}
 
+				this.nudPageWidth.Maximum = Math.Max(this.nudPageWidth.Maximum, ((decimal)psizedata.PaperSize.Width) / 100);
+				this.nudPageHeight.Maximum = Math.Max(this.nudPageHeight.Maximum, ((decimal)psizedata.PaperSize.Height) / 100);
 				this.nudPageWidth.Value = ((decimal)psizedata.PaperSize.Width) / 100;
 				this.nudPageHeight.Value = ((decimal)psizedata.PaperSize.Height) / 100;
 				this.m_blnSuppressNUDFiring = false;
