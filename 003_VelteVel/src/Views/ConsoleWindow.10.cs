@@ -212,14 +212,14 @@ namespace VelteVel.Views
 			int intSelectionEndPoint;
 			int intSelectionStartPoint;
 
-			intSelectionStartPoint = intTextPosition;
+			intSelectionStartPoint = 0;
 			intSelectionEndPoint = intTextPosition;
 			string text = txtScratch.Text;
 			// CRLF becomes a single LF so that string indexes line up with the control's text
 			// positions, where a line break counts as one character.
 			text = text.Replace("\r\n", "\n");
 
-			for (int i = intSelectionStartPoint; i != 0; --i)
+			for (int i = Math.Min(intTextPosition, text.Length - 1); i >= 0; --i)
 			{
 				bool blnIsDelimiter = false;
 				for (int j = 0; j < DELIMITERS.Length; ++j)
@@ -234,7 +234,7 @@ namespace VelteVel.Views
 				if (blnIsDelimiter)
 				{
 					// The word starts just after the delimiter found walking left. If none is
-					// found, the start stays at the given position.
+					// found, the start is 0.
 					intSelectionStartPoint = i + 1;
 					break;
 				}
@@ -830,7 +830,7 @@ namespace VelteVel.Views
 								// With none left, the whole field is unwrapped below. With exactly
 								// one left, the range is recoloured with the rule of that
 								// remaining feedback.
-								if (!feedback.IsInvalid())
+								if (!feedbackUnknown.IsInvalid())
 								{
 									feedbackUnchanged = feedbackUnknown;
 									++intCheck;
