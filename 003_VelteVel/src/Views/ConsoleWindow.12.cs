@@ -423,6 +423,7 @@ namespace VelteVel.Views
 						if (txtfld.ID == txtfldReference.ID)
 						{
 							blnFound = true;
+							txtfldReturn = null;
 						}
 						else if (IsTextFieldValid(txtfld))
 						{
