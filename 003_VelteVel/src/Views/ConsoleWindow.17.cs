@@ -294,7 +294,8 @@ namespace VelteVel.Views {
 			ConnectionUtility CU;
 			iSeekSearchResult result = null;
 			// This runs on a thread-pool thread, not the UI thread.
-			iSeekResultDisplay.ClearResult();
+			if (m_blnHandleValid)
+				base.BeginInvoke(new MethodInvoker(delegate { iSeekResultDisplay.ClearResult(); }));
 			iSeekSearchService srvMcn = null;
 			bool retry = false;
 			if (SearchText != null) {
