@@ -356,9 +356,8 @@ namespace VelteVel.Views
 			if(intStart >= txt.Length) return null;
 			
 			// Walk back from the selection start until a delimiter; the word then starts just
-			// after it. The loop stops at index 0 without testing it, so a word at the very start
-			// of the text keeps the caller's start.
-			for(int i=intStart;i!=0;i--)
+			// after it, or at index 0 when the text has none before it.
+			for(int i=intStart;i>=0;i--)
 			{
 				bool bln = false;
 				for(int j=0;j<DELIMITERS.Length;j++) if(txt[i]==DELIMITERS[j]){bln=true;break;}
@@ -368,10 +367,11 @@ namespace VelteVel.Views
 					intStart = i+1;
 					break;
 				}
+				if(i==0) intStart = 0;
 			}
 			// Walk forward from the selection end to the next delimiter; the word ends just before
-			// it. With no delimiter the end stays as passed in, and a delimiter right at intEnd
-			// leaves intEnd below intStart, which returns null below.
+			// it. With no delimiter the end stays as passed in, capped at the last character, and
+			// a delimiter right at intEnd leaves intEnd below intStart, which returns null below.
 			for(int i=intEnd;i<txt.Length;i++)
 			{					
 				bool bln = false;
@@ -383,6 +383,7 @@ namespace VelteVel.Views
 					break;
 				}
 			}
+			if(intEnd>=txt.Length) intEnd = txt.Length-1;
 			if(intEnd<intStart) return null;
 			
 			strWord = txt.Substring(intStart,intEnd-intStart+1);
