@@ -199,8 +199,15 @@ namespace VelteVel.Views
 								 * Bi-directional dictionary search
 								 */
 								string srcLang = "en";
+								string strFromText = null;
+								string strToText = null;
+								this.Invoke( new MethodInvoker( delegate
+								{
+									strFromText = cboBLDSearchFrom.Text;
+									strToText = cboBLDSearchTo.Text;
+								} ) );
 								// Unlisted source names fall back to "en".
-								switch( cboBLDSearchFrom.Text )
+								switch( strFromText )
 								{
 									case "English":
 										srcLang = "en";
@@ -226,7 +233,7 @@ namespace VelteVel.Views
 								string targetLang = "en";
 								// The target list has no Chinese entry, so choosing Chinese as
 								// target sends "en".
-								switch( cboBLDSearchTo.Text )
+								switch( strToText )
 								{
 									case "English":
 										targetLang = "en";
@@ -255,7 +262,7 @@ namespace VelteVel.Views
 								// marked valid again so later searches can try them anew.
 								connUtil.MarkAllProxiesValid( service.Url );
 								ConsoleWindow.log.Error( "No valid proxy found." );
-								CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". No valid proxy found.", "CorrectEnglish" );
+								this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". No valid proxy found." );
 							}
 
 						}
@@ -263,7 +270,7 @@ namespace VelteVel.Views
 						{
 							m_blnProcessFatalExceptions = true;
 							ConsoleWindow.log.Fatal( "BiLingual service not available." );
-							CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". Service not available.", "CorrectEnglish" );
+							this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". Service not available." );
 						}
 					}
 					catch ( WebException webEx )
@@ -294,7 +301,7 @@ namespace VelteVel.Views
 							m_blnProcessFatalExceptions = true;
 							ConsoleWindow.log.Fatal( "Web exception while getting BiLingual search result", webEx );
 							ServiceException ex = ServiceUtility.ProcessWebError( webEx, "BiLingual" );
-							CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Advice, "CorrectEnglish" );
+							this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Advice );
 						}
 					}
 					catch ( SoapException soapEx )
@@ -306,19 +313,19 @@ namespace VelteVel.Views
 							"Server Error",
 							VelteVel.CException.SeverityLevel.Error,
 							"BiLingual" );
-						CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Advice, "CorrectEnglish" );
+						this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Advice );
 					}
 					catch ( ServiceException svcEx )
 					{
 						m_blnProcessFatalExceptions = true;
 						ConsoleWindow.log.Fatal( "Service exception while getting BiLingual search result", svcEx );
-						CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + svcEx.Advice, "CorrectEnglish" );
+						this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + svcEx.Advice );
 					}
 					catch ( Exception ex )
 					{
 						m_blnProcessFatalExceptions = true;
 						ConsoleWindow.log.Fatal( "Untrapped exception while getting BiLingual search result", ex );
-						CEMessageBox.Show( this, this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Message, "CorrectEnglish" );
+						this.ShowBLDMessage( this.ResErrMessages.GetString( "BILING_FAILED" ) + ". " + ex.Message );
 					}
 
 				} while ( blnRetry );
@@ -332,6 +339,17 @@ namespace VelteVel.Views
 					new WaitCallback( this.BLDSearchCompleted ),
 					new object[] { strSearchResult } );
 			}
+		}
+
+		/// <summary>
+		/// Shows a bilingual search message on the GUI thread.
+		/// </summary>
+		private void ShowBLDMessage( string strMessage )
+		{
+			if ( this.InvokeRequired )
+				this.Invoke( new Action<string>( this.ShowBLDMessage ), strMessage );
+			else
+				CEMessageBox.Show( this, strMessage, "CorrectEnglish" );
 		}
 
 		/// <summary>
