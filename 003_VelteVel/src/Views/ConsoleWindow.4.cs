@@ -205,6 +205,10 @@ namespace VelteVel.Views
 			return size.ToSize();
 		}
 
+		// Each control's size before the first base font was applied, so a later base font is
+		// offset from it and not from an already offset size.
+		private Hashtable m_htDesignFontSizes = new Hashtable();
+
 		/// <summary>
 		/// The base font's size acts as an offset from 10 pt, and each control keeps its own
 		/// relative size and style. For example, a 9 pt control with a 12 pt base becomes 11 pt. A
@@ -213,6 +217,8 @@ namespace VelteVel.Views
 		private void UpdateFont(Font fntBase, Control ctrl)
 		{
 			float newSize = ctrl.Font.Size;
+			if (m_htDesignFontSizes.Contains(ctrl)) newSize = (float)m_htDesignFontSizes[ctrl];
+			else m_htDesignFontSizes[ctrl] = newSize;
 			FontStyle fontStyle = ctrl.Font.Style;
 			ctrl.Font = new Font(fntBase.FontFamily, newSize + fntBase.Size - 10f, fontStyle);
 		}
