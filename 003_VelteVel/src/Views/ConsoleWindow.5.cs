@@ -277,8 +277,8 @@ namespace VelteVel.Views
                 TXTextControl.LoadSettings loadSettings = new TXTextControl.LoadSettings();
                 txtScratch.Load(m_strData, TXTextControl.StringStreamType.RichTextFormat, loadSettings);
                 // The page size and margins stored in the RTF replace the editor's values. The
-                // page setup queued above may set them again when it finishes, so the result
-                // depends on which of the two runs last.
+                // page setup queued above is applied on the UI thread and sets them again after
+                // this method has returned.
                 txtScratch.PageSize = loadSettings.PageSize;
                 txtScratch.PageMargins = loadSettings.PageMargins;
                 PreProcessText();
@@ -492,7 +492,14 @@ namespace VelteVel.Views
             }
             try
             {
-                SetPageSettings(m_PageSettings);
+                if (m_blnHandleValid)
+                {
+                    Invoke(new MethodInvoker(delegate { SetPageSettings(m_PageSettings); }));
+                }
+                else
+                {
+                    SetPageSettings(m_PageSettings);
+                }
             }
             catch
             {
@@ -608,9 +615,11 @@ namespace VelteVel.Views
 
             if (!blnValid)
             {
-                // The custom size keeps the editor's width and height as they are, so in landscape
-                // the larger value becomes the paper width.
-                pgsetting.PaperSize = new PaperSize("Custom Paper Size", txtScratch.PageSize.Width, txtScratch.PageSize.Height);
+                // The custom size is stored in portrait dimensions, so in landscape the editor's
+                // width and height are swapped.
+                pgsetting.PaperSize = pgsetting.Landscape
+                    ? new PaperSize("Custom Paper Size", txtScratch.PageSize.Height, txtScratch.PageSize.Width)
+                    : new PaperSize("Custom Paper Size", txtScratch.PageSize.Width, txtScratch.PageSize.Height);
             }
 
             pgsetting.Margins.Left = txtScratch.PageMargins.Left;
