@@ -631,8 +631,8 @@ namespace VelteVel.Views
 				{
 					break;
 				}
-				rngPrev.Start = intStartIndex;
-				rngPrev.End = intStartIndex + strSentences.Length;
+				rngPrev.Start = intStartIndex - strSentences[i].Length;
+				rngPrev.End = intStartIndex - 1;
 				rngPrev.Text = strSentences[i];
 			}
 			return rngPrev;
