@@ -364,10 +364,10 @@ namespace VelteVel.Views
 			{
 				ErrorHolder exHolder = null;
 				Int32 nItemY = 0;
-				// Finds the clicked item's top by adding up earlier items' stored heights.
+				// Finds the clicked item's top by adding up earlier visible items' stored heights.
 				// LinkBounds height stays 0 when there is no link, so each sum equals that item's
 				// measured height.
-				for(int i = 0; i < index; i++)
+				for(int i = lstboxErrors.TopIndex; i < index; i++)
 				{
 					exHolder = lstboxErrors.Items[i] as ErrorHolder;
 					nItemY += exHolder.MessageBounds.Height;
