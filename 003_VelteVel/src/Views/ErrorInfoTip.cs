@@ -439,9 +439,8 @@ namespace VelteVel.Views
             {
                 if (value)
                 {
-                    // Hashtable.Add throws ArgumentException if the same control is registered
-                    // twice with true.
-                    ErrorInfos.Add(control, null);
+                    // Registering the same control twice with true keeps a single entry.
+                    ErrorInfos[control] = null;
                 }
                 else
                 {
