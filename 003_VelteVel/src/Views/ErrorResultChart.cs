@@ -622,11 +622,11 @@ namespace VelteVel.Views
 				    rcValue.Width = 0;        
 			    else
 			    {
-				    // The ratio is Value over the span; MinRange is not subtracted from Value.
+				    // The ratio is Value minus MinRange over the span.
 				    // Example: range 0-4 and Value 3 give 0.75, so a 251 px track fills
-				    // round(188.25) = 188 px. Only the upper end is clamped. A negative Value
+				    // round(188.25) = 188 px. Only the upper end is clamped. A Value below MinRange
 				    // gives a negative width, and DrawBar then draws no fill.
-				    flRatio = data.Value / (data.MaxRange - data.MinRange);
+				    flRatio = (data.Value - data.MinRange) / (data.MaxRange - data.MinRange);
 				    if(flRatio > 1) flRatio = 1;
 				    rcValue.Width = (int)Math.Round(rcBar.Width * flRatio);
 			    }
