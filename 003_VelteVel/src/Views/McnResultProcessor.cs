@@ -77,17 +77,16 @@ namespace VelteVel.Views
 					c.Gloss = strGloss.Trim();
 				}
 				
-				// This moves the shared iterator's current node, so POS is the parent's name.
-				// MoveToFirstChild then lands on that parent's first child, not on the Definition
-				// itself.
-				if( iterator.Current.MoveToParent())
+				// This moves a copy of the iterator's current node, so POS is the parent's name.
+				// The shared iterator itself stays on the Definition.
+				XPathNavigator parent = iterator.Current.Clone();
+				if( parent.MoveToParent())
 				{
-					c.POS = iterator.Current.Name;
-					iterator.Current.MoveToFirstChild();
+					c.POS = parent.Name;
+					parent.MoveToFirstChild();
 				}
 				
-				// Word elements are collected from whichever node the navigator now points to,
-				// after the move above.
+				// Word elements are collected from the Definition itself.
 				XPathNodeIterator synonyms = iterator.Current.SelectChildren ("Word", string.Empty);
 				int characterCount = 0;
 				
@@ -120,10 +119,11 @@ namespace VelteVel.Views
 					c.Gloss = strGloss.Trim();
 				}
 				
-				if( iterator.Current.MoveToParent())
+				XPathNavigator parent = iterator.Current.Clone();
+				if( parent.MoveToParent())
 				{
-					c.POS = iterator.Current.Name;
-					iterator.Current.MoveToFirstChild();
+					c.POS = parent.Name;
+					parent.MoveToFirstChild();
 				}
 				
 				XPathNodeIterator synonyms = iterator.Current.SelectChildren ("Word", string.Empty);
