@@ -211,8 +211,18 @@ namespace TXTextControl
 			ForeColor = Color.Black;
 		}
 
-		/// <summary>Name (case-sensitive).</summary>
-		public string Name { get { return m_strName; } }
+		/// <summary>Name (case-sensitive); a rename keeps the paragraphs that use the style.</summary>
+		public string Name
+		{
+			get { return m_strName; }
+			set
+			{
+				if (m_tc != null)
+					m_tc.m_lstPara.ForEach(p => { if (p.Style == m_strName) p.Style = value; });
+				m_pi.Style = value;
+				m_strName = value;
+			}
+		}
 		/// <summary>Font name; null keeps the font of the text.</summary>
 		public string FontName { get; set; }
 		/// <summary>Font size in twips.</summary>

@@ -1748,6 +1748,7 @@ namespace VelteVel.Views
 				return;
 			}
 
+			m_ParagraphStyle.Name = strName;
 			// A null font name is stored if no family is selected in the list.
 			m_ParagraphStyle.FontName = cboFonts.SelectedItem as string;
 			try
