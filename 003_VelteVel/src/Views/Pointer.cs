@@ -35,6 +35,9 @@ namespace VelteVel.Views
         [DllImport("User32.dll")]
         static extern IntPtr GetDC(IntPtr HWND);
 
+        [DllImport("User32.dll")]
+        static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
         [DllImport("Gdi32.dll")]
         static extern bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
 
@@ -277,7 +280,8 @@ namespace VelteVel.Views
         private void CaptureBackground()
         {
             // A null window handle gives a device context for the whole screen.
-            Graphics g = Graphics.FromHdc(GetDC(IntPtr.Zero));
+            IntPtr hdcDesktop = GetDC(IntPtr.Zero);
+            Graphics g = Graphics.FromHdc(hdcDesktop);
 
             Point ptLoc = base.PointToScreen(Point.Empty);
 
@@ -306,6 +310,11 @@ namespace VelteVel.Views
                 gBmp.ReleaseHdc(hdcDest);
                 gBmp.Dispose();
             }
+            else
+            {
+                g.Dispose();
+            }
+            ReleaseDC(IntPtr.Zero, hdcDesktop);
         }
 
         private void m_timerDisplay_Tick(object sender, EventArgs e)
