@@ -394,6 +394,7 @@ namespace VelteVel.Views
 				{
 					if (Utility.SetServiceConnection(m_ReportService, m_ConnectionSetting))
 					{
+						prevProxy = m_ReportService.Proxy;
 						blnSuccess = m_ReportService.SendReport(strErrorIDs, strReportName);
 					}
 					else 
