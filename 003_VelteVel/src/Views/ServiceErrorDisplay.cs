@@ -183,7 +183,7 @@ namespace VelteVel.Views
 				int iWidth = this.Width - 4;
 				int iHeight = 0;
 
-				SizeF size = g.MeasureString(holder.Exception.Message, this.Font, iWidth);
+				SizeF size = g.MeasureString(holder.Exception.Message, lstboxErrors.Font, iWidth);
 				holder.MessageBounds.Width = iWidth;
 				holder.MessageBounds.Height = (int) size.Height + 8;
 
@@ -194,8 +194,9 @@ namespace VelteVel.Views
 				holder.AdviceBounds.X = 15;
 				holder.AdviceBounds.Y = holder.MessageBounds.Height;
 				iWidth -= 15;
+				holder.AdviceBounds.Width = iWidth;
 
-				size = g.MeasureString(holder.Exception.Advice, this.Font, iWidth);
+				size = g.MeasureString(holder.Exception.Advice, lstboxErrors.Font, iWidth);
 				holder.AdviceBounds.Height = (int) size.Height + 8;
 
 				iHeight += holder.AdviceBounds.Height + 8;
@@ -205,6 +206,8 @@ namespace VelteVel.Views
 
 		private void lstErrors_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
 		{
+			if (e.Index < 0)
+				return;
 			ErrorHolder holder = lstboxErrors.Items[e.Index] as ErrorHolder;
 
 			if (holder.Exception != null)
@@ -221,14 +224,14 @@ namespace VelteVel.Views
 					holder.MessageBounds.Width, holder.MessageBounds.Height));
 				g.DrawString(holder.Exception.Message, 
 					e.Font, Brushes.Black,
-					x, y
+					new RectangleF(x, y, holder.MessageBounds.Width, holder.MessageBounds.Height - 4)
 					);
 					
 				x = bounds.X + holder.AdviceBounds.X;
 				y = bounds.Y + holder.AdviceBounds.Y + 4;
 				g.DrawString(holder.Exception.Advice, 
 					e.Font, Brushes.Black,
-					x, y
+					new RectangleF(x, y, holder.AdviceBounds.Width, holder.AdviceBounds.Height - 4)
 					);
 			}			
 
