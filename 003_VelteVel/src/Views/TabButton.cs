@@ -256,6 +256,7 @@ namespace VelteVel.Views
 				// create background image
 				PaintSelectedButtonBackground (bmpButton);
 				dc.DrawImageUnscaled (bmpButton, button.Bounds.Location);
+				bmpButton.Dispose ();
 
 				// draging text
 				dc.DrawString (button.Text, 
