@@ -51,9 +51,12 @@ namespace VelteVel.Views.Templates
 			// replacing anything.
 			txtctrl.Selection.Start = intTextPos; // select area at new input position		
 			txtctrl.Selection.Text = sb.ToString(); // insert information
-			// Formatting applies to the selection left after the insert, not to a range computed
-			// from the inserted length.
-			txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Right; 
+			// Formatting applies to the inserted range, reselected from the caret position left
+			// after the insert.
+			int intEndPos = txtctrl.Selection.Start;
+			txtctrl.Selection.Start = intTextPos;
+			txtctrl.Selection.Length = intEndPos - intTextPos;
+			txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left; 
 			txtctrl.Selection.ParagraphFormat.LeftIndent = 0;
 	
 			
