@@ -78,8 +78,8 @@ namespace VelteVel.Views.Templates
                 "\n\n";
 
             txtctrl.Selection.Start = intTextPosition;
-            txtctrl.Selection.Length = 1;
-            // Selecting one character and setting the size before writing lets the inserted name
+            txtctrl.Selection.Length = 0;
+            // Collapsing the selection and setting the size before writing lets the inserted name
             // take the larger size. TX Text Control sizes are in twips, so 280 is 14 pt.
             txtctrl.Selection.FontSize = 280;
             txtctrl.Selection.Text = strTitle;
@@ -89,12 +89,12 @@ namespace VelteVel.Views.Templates
             txtctrl.Selection.ParagraphFormat.Alignment = HorizontalAlignment.Left;
             intTextPosition += strTitle.Length;
 
-            // The selection still covers strTitle's length but now starts after it. Resetting bold
+            // The selection is collapsed just after the title. Resetting bold
             // and size here means the address block inserted next is written plain at the original
             // size.
             txtctrl.Selection.Start = intTextPosition;
             txtctrl.Selection.Start = intTextPosition;
-            txtctrl.Selection.Length = strTitle.Length;
+            txtctrl.Selection.Length = 0;
             txtctrl.Selection.Bold = false;
             txtctrl.Selection.FontSize = originalFontSize;
             txtctrl.Selection.ParagraphFormat.Alignment = HorizontalAlignment.Left;
