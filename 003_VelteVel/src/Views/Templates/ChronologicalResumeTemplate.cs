@@ -52,9 +52,9 @@ namespace VelteVel.Views.Templates
 							   strContactEmail;
 
 			txtctrl.Selection.Start = intTextPos;
-			// Unlike the other inserts, this one selects one existing character, so it replaces
-			// that character rather than only inserting.
-			txtctrl.Selection.Length = 1;
+			// The selection length is cleared first, so this insert keeps the existing text
+			// rather than replacing any of it.
+			txtctrl.Selection.Length = 0;
 			txtctrl.Selection.Text = strIntro; // insert name and address information
 
 			txtctrl.Selection.Start = intTextPos;
