@@ -77,7 +77,7 @@ namespace VelteVel.Views.Templates
 			txtctrl.Selection.Length = sbBody.Length;
 			txtctrl.Selection.ParagraphFormat.LineSpacing = 100;
 			// The body's alignment differs from the contact block's, which is justified above.
-			txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Right;
+			txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
 						
 			txtctrl.InputPosition = new TXTextControl.InputPosition(storedPos); // retore input position			
 		}
