@@ -116,6 +116,7 @@ namespace VelteVel.Views.Templates
             txtctrl.Selection.Start = intOriginalPosition;
             txtctrl.Selection.Text = sbMemoInfo.ToString();
             // Selects the author block just inserted so the right alignment applies to it alone.
+            txtctrl.Selection.Start = intOriginalPosition;
             txtctrl.Selection.Length = sbMemoInfo.Length;
             if (blnStyleExists == true)
             {
