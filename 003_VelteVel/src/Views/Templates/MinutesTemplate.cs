@@ -33,11 +33,12 @@ namespace VelteVel.Views.Templates
             sbMemoInfo.AppendFormat("\n{0}", strMeetingTitle);
             sbMemoInfo.AppendFormat("\n{0}", strLocation);
             sbMemoInfo.AppendFormat("\n{0}", strDate);
+            sbMemoInfo.Append("\n");
 
             txtctrl.Selection.Start = intTextPosition;
             txtctrl.Selection.Text = sbMemoInfo.ToString();
-            txtctrl.Selection.Start = intTextPosition;
-            txtctrl.Selection.Length = sbMemoInfo.Length;
+            txtctrl.Selection.Start = intTextPosition + 1;
+            txtctrl.Selection.Length = sbMemoInfo.Length - 2;
             txtctrl.Selection.ParagraphFormat.Alignment =
                 HorizontalAlignment.Center;
 
