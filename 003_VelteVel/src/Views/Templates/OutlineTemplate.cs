@@ -100,7 +100,7 @@ namespace VelteVel.Views.Templates
     private static void WriteNewLine(TXTextControl.TextControl txtctrl, ref int intTextPos)
     {
       txtctrl.Selection.Start = intTextPos;
-      txtctrl.Selection.Length = 1;
+      txtctrl.Selection.Length = 0;
       txtctrl.Selection.Text = "\n";
       intTextPos = intTextPos + 1;
     }
