@@ -535,7 +535,7 @@ namespace VelteVel.Views
 							}
 						}
 
-						if (ruleset != null)
+						if (ruleset != null && ruleset.Rules != null)
 						{
 							for (int j = 0; j < ruleset.Rules.Length; j++)
 							{
@@ -571,7 +571,7 @@ namespace VelteVel.Views
 							}
 						}
 
-						if (ruleset != null)
+						if (ruleset != null && ruleset.Rules != null)
 						{
 							for (int j = 0; j < ruleset.Rules.Length; j++)
 							{
