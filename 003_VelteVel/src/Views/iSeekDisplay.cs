@@ -544,10 +544,13 @@ namespace VelteVel.Views
 		{
 			base.OnResize (e);
 	
-			// This assumes the tree is visible, so a resize while it is collapsed puts the
-			// navigator back below the hidden tree.
-			m_intPageNavigatorY = tvwTopics.Location.Y + tvwTopics.Height + 
-				PAGE_NAVIGATOR_START_OFFSET_Y;
+			// A collapsed tree keeps the navigator at the tree's position; otherwise the
+			// navigator is placed below the tree.
+			if( m_intPageNavigatorY != tvwTopics.Location.Y + PAGE_NAVIGATOR_START_OFFSET_Y)
+			{
+				m_intPageNavigatorY = tvwTopics.Location.Y + tvwTopics.Height + 
+					PAGE_NAVIGATOR_START_OFFSET_Y;
+			}
 		}
 
 		private void DrawStatusText(Graphics dc)
@@ -581,13 +584,9 @@ namespace VelteVel.Views
 
 		private void DrawPageLinks(Graphics dc)
 		{
-			// The links are right-aligned: the total width of all page cells and the Next arrow
-			// are reserved from the right edge.
+			// The links are right-aligned: the total width of the listed page cells and the Next
+			// arrow are reserved from the right edge.
 			int startIndexX = Width - ImageNext.Width - PAGE_NAVIGATOR_START_OFFSET_X;
-			if( m_Result != null)
-			{
-				startIndexX -= m_Result.ResultPages.Count * PAGE_NAVIGATOR_INDEX_WIDTH;
-			}
 	
 			int startIndexY = m_intPageNavigatorY;
 	
@@ -608,6 +607,7 @@ namespace VelteVel.Views
 					m_intPageIndexCount = (int) Math.Floor ((Width - 
 						(2 * PAGE_NAVIGATOR_START_OFFSET_X))/(double) PAGE_NAVIGATOR_INDEX_WIDTH);
 				}
+				startIndexX -= m_intPageIndexCount * PAGE_NAVIGATOR_INDEX_WIDTH;
 				
 				int lastPageIndex = m_intStartPageIndex + m_intPageIndexCount - 1;
 				if( lastPageIndex > m_Result.TotalResultPages)
