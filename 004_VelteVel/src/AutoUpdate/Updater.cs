@@ -577,6 +577,16 @@ namespace VelteVel.AutoUpdate
                     // install minor update
                     Process.Start("msiexec", String.Format("/i \"{0}\" REINSTALL=ALL REINSTALLMODE=vamus /l*v setup.log", Path.GetFileName(strMSIFileName)));
                     break;
+
+                case ACTION_INSTALL_PATCH:
+                    if (File.Exists(strMSIFileName) == false)
+                    {
+                        throw new ApplicationException(String.Format("Update file missing at {0}", m_strDownloadPath));
+                    }
+
+                    // apply patch
+                    Process.Start("msiexec", String.Format("/p \"{0}\" REINSTALL=ALL REINSTALLMODE=omus /l*v setup.log", Path.GetFileName(strMSIFileName)));
+                    break;
             }
         }
 
