@@ -65,12 +65,12 @@ namespace VelteVel.ConnectionHelper
 		{
 			string strPACScript = null;
 			
+			Monitor.Enter(LockObject);
+			
 			if (m_ProxySetting == null)
 			{
 				return;
 			}
-			
-			Monitor.Enter(LockObject);
 			
 			switch(m_ProxySetting.ProxyType)
 			{
@@ -231,9 +231,13 @@ namespace VelteVel.ConnectionHelper
 										strProxyAddress = strProxy;
 									}
 
-									proxy = CreateProxy(strProxyAddress, intProxyPort);
-									if (proxy != null)
-										proxylist.Add(new ProxyHolder(proxy, true));
+									IWebProxy proxyNew = CreateProxy(strProxyAddress, intProxyPort);
+									if (proxyNew != null)
+									{
+										proxylist.Add(new ProxyHolder(proxyNew, true));
+										if (proxy == null)
+											proxy = proxyNew;
+									}
 								}
 							}
 
@@ -567,6 +571,17 @@ namespace VelteVel.ConnectionHelper
 
 			// Proxy Server
 			string strProxy  = keyMainSettings.GetValue("ProxyServer") as string;			
+			if (strProxy != null && strProxy.IndexOf('=') != -1)
+			{
+				// Per-protocol list: use the http entry
+				string strHttpProxy = null;
+				foreach (string strEntry in strProxy.Split(';'))
+				{
+					if (strEntry.Trim().ToLower().StartsWith("http="))
+						strHttpProxy = strEntry.Trim().Substring(5);
+				}
+				strProxy = strHttpProxy;
+			}
 			if (strProxy != null)
 			{								
 				int intPos = strProxy.IndexOf(':');
