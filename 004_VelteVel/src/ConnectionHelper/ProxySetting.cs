@@ -165,8 +165,31 @@ namespace VelteVel.ConnectionHelper
                 proxysetting1.ProxyAutoConfigUrl == proxysetting2.ProxyAutoConfigUrl &&
                 proxysetting1.ProxyAddress == proxysetting2.ProxyAddress &&
                 proxysetting1.ProxyPort == proxysetting2.ProxyPort &&
-                proxysetting1.ProxyUsername == proxysetting2.ProxyUsername &&
-                proxysetting1.ProxyPassword == proxysetting2.ProxyPassword);
+                BytesEqual(proxysetting1.ProxyUsername, proxysetting2.ProxyUsername) &&
+                BytesEqual(proxysetting1.ProxyPassword, proxysetting2.ProxyPassword));
+        }
+
+        private static bool BytesEqual(byte[] a, byte[] b)
+        {
+            if (Object.ReferenceEquals(a, b))
+            {
+                return true;
+            }
+
+            if (a == null || b == null || a.Length != b.Length)
+            {
+                return false;
+            }
+
+            for (int i = 0; i < a.Length; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return false;
+                }
+            }
+
+            return true;
         }
 
         public static bool operator != (ProxySetting proxysetting1, ProxySetting proxysetting2)
