@@ -86,7 +86,7 @@ namespace VelteVel
                 if (refMethod != null)
                 {
                     // execute method - static
-                    strProxy = refMethod.Invoke(null, new object[] { null, m_Engine, null, "http://www.google.com", "www.google.com" }) as String;
+                    strProxy = refMethod.Invoke(null, new object[] { null, m_Engine, null, strURL, strHost }) as String;
                     break;
                 }
             }
