@@ -346,6 +346,7 @@ namespace VelteVel.Update
             ConnectionUtility cu = ConnectionUtility.CreateInstance();
             cu.ProxySetting = m_ConnectionSetting.ProxySetting;
 
+            FileStream fs = null;
             do
             {
                 blnRetry = false;
@@ -397,7 +398,7 @@ namespace VelteVel.Update
                     int bytesRead = 0;
 
                     // open the destination file
-                    FileStream fs = null;
+                    fs = null;
                     if (blnResumeDownload == true)
                     {
                         // append to the existing file
@@ -457,6 +458,19 @@ namespace VelteVel.Update
                 catch (Exception exc)
                 {
                     throw new ApplicationException("Download failed.", exc);
+                }
+                finally
+                {
+                    if (fs != null)
+                    {
+                        fs.Close();
+                        fs = null;
+                    }
+                    if (response != null)
+                    {
+                        response.Close();
+                        response = null;
+                    }
                 }
             }
             while (blnRetry);
