@@ -104,7 +104,7 @@ namespace VelteVel.Services
 		protected override WebRequest GetWebRequest(Uri uri) 
 		{
 			HttpWebRequest webRequest = base.GetWebRequest(uri) as HttpWebRequest;
-			webRequest.Headers.Set("Accept-Encoding", "gzip, deflate");
+			webRequest.Headers.Set("Accept-Encoding", "gzip");
 			return webRequest;
 		}
 		
