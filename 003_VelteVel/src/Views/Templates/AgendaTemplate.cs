@@ -48,9 +48,10 @@ namespace VelteVel.Views.Templates
             txtctrl.Selection.Start = pos_after_title;
             txtctrl.Selection.Text = strMeetingInfo.ToString();
 
-            // The inserted text is reselected by its length so only these paragraphs are centred.
-            txtctrl.Selection.Start = pos_after_title;
-            txtctrl.Selection.Length = strMeetingInfo.Length;
+            // The inserted text is reselected from after its leading "\n" so only these
+            // paragraphs are centred, not the one that holds the caret.
+            txtctrl.Selection.Start = pos_after_title + 1;
+            txtctrl.Selection.Length = strMeetingInfo.Length - 1;
             txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Center;
             txtctrl.Selection.Length = 0;
 
