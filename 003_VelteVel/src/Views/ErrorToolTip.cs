@@ -1736,6 +1736,9 @@ namespace VelteVel.Views
 				this.ResizeControl( c );
 			}
 		}
+		// Each control's size before the first language font was applied.
+		private Hashtable m_htDesignFontSizes = new Hashtable();
+
 		/// <summary>
 		/// Updates the supplied control's font by using the BIDI font and adjusting the size
 		/// </summary>
@@ -1744,6 +1747,8 @@ namespace VelteVel.Views
 		private void UpdateFont ( Font fntBase, Control ctrl )
 		{
 			float sz = ctrl.Font.Size ;
+			if ( m_htDesignFontSizes.Contains( ctrl ) ) sz = (float)m_htDesignFontSizes[ ctrl ] ;
+			else m_htDesignFontSizes[ ctrl ] = sz ;
 			FontStyle style = ctrl.Font.Style ;
 			// The new size is the control's own size shifted by how far the language font differs
 			// from 10 points. For example, an 8 pt button with a 12 pt language font becomes 8 +

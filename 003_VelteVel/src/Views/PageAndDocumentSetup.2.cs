@@ -150,8 +150,13 @@ namespace VelteVel.Views {
 			}
 		}
 
+		// Each control's size before the first language font was applied.
+		private Hashtable m_htDesignFontSizes = new Hashtable();
+
 		private void UpdateFont( Font fntBase, Control ctrl ) {
 			float flOld = ctrl.Font.Size;
+			if( m_htDesignFontSizes.Contains( ctrl ) ) flOld = (float)m_htDesignFontSizes[ ctrl ];
+			else m_htDesignFontSizes[ ctrl ] = flOld;
 			FontStyle oldStyle = ctrl.Font.Style;
 			// Keeps each control's offset from a 10 pt design size. For example, a 9 pt language
 			// font and a 12 pt label give 11 pt.
