@@ -27,24 +27,7 @@ namespace VelteVel.Tests
 			appWord.Open(strFile);
 			appWord.Selection.Start = appWord.ActiveDocument.Text.IndexOf("teh");
 			appWord.Selection.End = appWord.Selection.Start + 3;
-			Array custom = new object[0];
-			CorrectEnglish addin = new CorrectEnglish();
-			addin.OnConnection(appWord, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-			addin.OnStartupComplete(ref custom);
-			// The console runs in its own domain and stops at the trial screen; from there the
-			// test corrects the text on the console's thread.
-			new Thread(() =>
-			{
-				Form console = null;
-				while (console == null || !console.IsHandleCreated || !(bool)console.Invoke(new Func<bool>(CorrectBehindTrialScreen)))
-				{
-					Thread.Sleep(200);
-					console = ConsoleHarness.Get<Form>(addin, "frmConsole");
-				}
-			}) { IsBackground = true }.Start();
-
-			addin.LaunchCE(null);
-			addin.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+			Launch(appWord, CorrectBehindTrialScreen);
 
 			Assert.Equal("First stays.\nThis is the document we wrote.\n", appWord.ActiveDocument.Text);
 			RichTextBox rtb = ConsoleHarness.Get<RichTextBox>(appWord.ActiveDocument, "m_rtbContent");
@@ -55,12 +38,62 @@ namespace VelteVel.Tests
 			Assert.True(rtb.SelectionFont.Bold);
 		}
 
+		[Fact]
+		public void AOneWordDocumentGetsNoOtherTextWhenTheConsoleClosesAtTheTrialScreen()
+		{
+			string strFile = Path.Combine(ConsoleHarness.DataHome, "oneword.rtf");
+			File.WriteAllText(strFile, @"{\rtf1\ansi Hello\par}");
+			Word.Application appWord = new Word.Application("12.0");
+			appWord.Open(strFile);
+			// RTF the user copied from elsewhere before.
+			Clipboard.SetDataObject(new DataObject(DataFormats.Rtf, @"{\rtf1\ansi Unrelated\par}"));
+			Launch(appWord, CloseTrialScreen);
+			Assert.Equal("Hello\n", appWord.ActiveDocument.Text);
+		}
+
+		/// <summary>
+		/// Joins the add-in to the host as Word does and presses its button; once the console
+		/// stands, the answer runs on the console's thread until it returns true.
+		/// </summary>
+		private static void Launch(Word.Application appWord, Func<bool> answer)
+		{
+			Array custom = new object[0];
+			CorrectEnglish addin = new CorrectEnglish();
+			addin.OnConnection(appWord, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+			addin.OnStartupComplete(ref custom);
+			// The console runs in its own domain and stops at the trial screen; from there the
+			// answer runs on the console's thread.
+			new Thread(() =>
+			{
+				Form console = null;
+				while (console == null || !console.IsHandleCreated || !(bool)console.Invoke(answer))
+				{
+					Thread.Sleep(200);
+					console = ConsoleHarness.Get<Form>(addin, "frmConsole");
+				}
+			}) { IsBackground = true }.Start();
+
+			addin.LaunchCE(null);
+			addin.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+		}
+
 		/// <summary>
 		/// In the console's domain: once the trial screen stands, loads the document's text as the
 		/// console does behind the gate, corrects a word and cancels the trial screen; the console
 		/// closes and exports its text.
 		/// </summary>
 		private static bool CorrectBehindTrialScreen()
+		{
+			return AtTrialScreen(true);
+		}
+
+		/// <summary>In the console's domain: cancels the trial screen once it stands.</summary>
+		private static bool CloseTrialScreen()
+		{
+			return AtTrialScreen(false);
+		}
+
+		private static bool AtTrialScreen(bool blnCorrect)
 		{
 			Form trial = null;
 			ConsoleWindow console = null;
@@ -72,10 +105,13 @@ namespace VelteVel.Tests
 			}
 			if (trial == null)
 				return false;
-			ConsoleHarness.Call(console, "LoadDataFromWord");
-			TextControl txtScratch = ConsoleHarness.Get<TextControl>(console, "txtScratch");
-			txtScratch.Find("teh");
-			txtScratch.Selection.Text = "the";
+			if (blnCorrect)
+			{
+				ConsoleHarness.Call(console, "LoadDataFromWord");
+				TextControl txtScratch = ConsoleHarness.Get<TextControl>(console, "txtScratch");
+				txtScratch.Find("teh");
+				txtScratch.Selection.Text = "the";
+			}
 			trial.Close();
 			return true;
 		}

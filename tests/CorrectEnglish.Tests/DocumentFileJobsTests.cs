@@ -374,9 +374,12 @@ namespace VelteVel.Tests
 		{
 			using (ConsoleWindow console = Open())
 			{
+				// Borderless margins, and a paper of more than 22 inches picked on the way.
+				H.Get<System.Drawing.Printing.PageSettings>(console, "m_PageSettings").Margins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
 				using (new Modal(f =>
 				{
 					ComboBox cbo = H.Get<ComboBox>(f, "cboPaperKinds");
+					cbo.SelectedItem = cbo.Items.Cast<object>().First(o => o.ToString() == "A1");
 					cbo.SelectedItem = cbo.Items.Cast<object>().First(o => o.ToString() == "A4");
 					H.Get<CheckBox>(f, "chkLandscape").Checked = true;
 					H.Get<NumericUpDown>(f, "nudLeftMargin").Value = 0.5m;
@@ -386,6 +389,11 @@ namespace VelteVel.Tests
 
 				Assert.Equal(new System.Drawing.Size(1169, 826), Txt(console).PageSize);
 				Assert.Equal(50, Txt(console).PageMargins.Left);
+
+				// A landscape page of a size no printer paper has keeps its orientation.
+				Txt(console).PageSize = new System.Drawing.Size(1234, 987);
+				H.Call(console, "SetPageSettings", H.Call(console, "GetPageSettings"));
+				Assert.Equal(new System.Drawing.Size(1234, 987), Txt(console).PageSize);
 			}
 		}
 
@@ -430,12 +438,15 @@ namespace VelteVel.Tests
 				Assert.Equal("Draft. Longer text.", LoadText(Path.Combine(strDir, "backup0.rtf")));
 
 				string strPreview = null;
+				int intListed = 0;
 				using (new Modal(f =>
 				{
 					ListBox lst = H.Get<ListBox>(f, "lstboxAutoSavedFiles");
 					H.Get<ComboBox>(f, "cboFileSort").SelectedIndex = 3;
 					lst.SelectedIndex = 1;
 					H.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+					H.Get<ComboBox>(f, "cboFileSort").SelectedIndex = 2;
+					intListed = lst.Items.Count;
 					lst.SelectedIndex = 0;
 					H.Call(f, "lstboxAutoSavedFiles_MouseDown", null, null);
 					strPreview = H.Get<TextControl>(f, "txtScratch").Text;
@@ -444,6 +455,7 @@ namespace VelteVel.Tests
 					Handler(console, "btnAutoSave_Click");
 				Checked(console);
 
+				Assert.Equal(1, intListed);
 				Assert.Equal(new string[] { "backup1.rtf" }, Directory.GetFiles(strDir).Select(Path.GetFileName));
 				Assert.Equal("Draft. Longer text. Last.", strPreview);
 				Assert.Equal(strPreview, Txt(console).Text);

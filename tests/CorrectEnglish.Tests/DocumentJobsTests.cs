@@ -112,21 +112,33 @@ namespace VelteVel.Tests
 				string[] styles = txt.ParagraphStyles.Cast<ParagraphStyle>().Select(ps => ps.Name).ToArray();
 				Assert.Empty(new[] { "APA Text", "MLA Text", "CMS Text" }.Except(styles));
 
-				// Ctrl+T, at the current position: Memo, then Cover Letter, leave the text after it whole.
-				foreach (int intTemplate in new[] { 6, 4 })
+				// Ctrl+T, at the current position: each template leaves the text after it whole, and
+				// aligns none of the user's text nor a letter's body to the right.
+				string[] markers = { null, null, "Sincerely", null, "Sincerely", "Curriculum Vitae", "Memorandum", "[TITLE IN ALL CAPITALS]", "[THESIS STATEMENT]", "[Full Name]" };
+				string[] lefts = { null, null, "TAIL-AFTER", null, "Dear ", null, null, "NEXT-PARAGRAPH", null, null };
+				foreach (int intTemplate in new[] { 6, 4, 2, 5, 7, 8, 9 })
 				{
-					txt.Text = "ZZZ TAIL-AFTER-CARET-0123456789 end.";
+					txt.Text = "ZZZ TAIL-AFTER-CARET-0123456789 end.\nNEXT-PARAGRAPH";
 					txt.Selection.Start = 3;
 					Answer<TemplateBrowser>(dlg =>
 					{
 						H.Get<ListView>(dlg, "lvwTemplates").Items[intTemplate].Selected = true;
 						H.Get<Button>(dlg, "btnOk").PerformClick();
 					});
-					Answer<TemplateInputForm>(dlg => H.Get<Button>(dlg, "btnOK").PerformClick());
+					Answer<TemplateInputForm>(dlg =>
+					{
+						H.Get<RadioButton>(dlg, "rdbtnInsertAtCurrenPosition").Checked = true;
+						H.Get<Button>(dlg, "btnOK").PerformClick();
+					});
 					H.Call(console, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.T));
 					Assert.StartsWith("ZZZ", txt.Text);
-					Assert.EndsWith(" TAIL-AFTER-CARET-0123456789 end.", txt.Text);
-					Assert.Contains(intTemplate == 6 ? "Memorandum" : "Sincerely", txt.Text);
+					Assert.EndsWith(" TAIL-AFTER-CARET-0123456789 end.\nNEXT-PARAGRAPH", txt.Text);
+					Assert.Contains(markers[intTemplate], txt.Text);
+					if (lefts[intTemplate] != null)
+					{
+						txt.Selection.Start = txt.Text.IndexOf(lefts[intTemplate]);
+						Assert.Equal(TXTextControl.HorizontalAlignment.Left, txt.Selection.ParagraphFormat.Alignment);
+					}
 				}
 			}
 		}
@@ -199,12 +211,13 @@ namespace VelteVel.Tests
 				EditStyle("Note", "Times New Roman", "10");
 				H.Call(setup, "lnkAddStyle_LinkClicked", null, null);
 				SelectStyle(setup, "Note");
-				EditStyle("Note", "Times New Roman", "14");
+				EditStyle("Memo", "Times New Roman", "14");
 				H.Call(setup, "mnuitModify_Click", null, null);
-				Assert.Equal(280, txt.ParagraphStyles.GetItem("Note").FontSize);
+				Assert.Null(txt.ParagraphStyles.GetItem("Note"));
+				Assert.Equal(280, txt.ParagraphStyles.GetItem("Memo").FontSize);
 
 				txt.Selection.Start = 10;
-				SelectStyle(setup, "Note");
+				SelectStyle(setup, "Memo");
 				H.Call(setup, "mnuitApplyToSelection_Click", null, null);
 				SelectStyle(setup, "APA Block quote");
 				H.Call(setup, "mnuitRemove_Click", null, null);
@@ -219,7 +232,7 @@ namespace VelteVel.Tests
 				Assert.Equal("APA Title", txt.Selection.FormattingStyle);
 				txt.Selection.Start = 8;
 				txt.Selection.Length = 10;
-				Assert.Equal("Note", txt.Selection.FormattingStyle);
+				Assert.Equal("Memo", txt.Selection.FormattingStyle);
 			}
 		}
 

@@ -68,6 +68,22 @@ namespace VelteVel.Tests
 		}
 
 		[Fact]
+		public void TheWordAtTheStartOrEndOfTheTextIsTakenWhole()
+		{
+			using (ConsoleWindow console = H.Create(false))
+			{
+				Txt(console).Text = "Hello world";
+				// A double-click in the first word, then at the end of the text.
+				Range rng = (Range)H.Call(console, "GetWordRange", 2);
+				Assert.Equal(new[] { 0, 5 }, new[] { rng.Start, rng.Length });
+				Assert.Equal(6, ((Range)H.Call(console, "GetWordRange", 11)).Start);
+				// The word of the context menu's Word Web entry, from a selection.
+				Assert.Equal("Hello", (string)H.Call(console, "ExtractWord", 2, 3));
+				Assert.Equal("world", (string)H.Call(console, "ExtractWord", 6, 11));
+			}
+		}
+
+		[Fact]
 		public void UndoWithNothingToUndoLeavesTheChangeCountAlone()
 		{
 			using (ConsoleWindow console = H.Create(false))
