@@ -12,7 +12,7 @@ using Word = Microsoft.Office.Interop.Word;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// Issue 9: the add-in, as its host joins it, sends the document's text to the console and
+	/// The add-in, as its host joins it, sends the document's text to the console and
 	/// pastes the console's corrected text back into the document; a selected word is corrected in
 	/// place and the text around it keeps its formatting.
 	/// </summary>

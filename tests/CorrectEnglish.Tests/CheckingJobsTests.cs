@@ -16,7 +16,7 @@ using Xunit;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J11-J15, J25, J31: the checking jobs against the stand-in services, from the console's handlers.
+	/// The checking jobs against the stand-in services, from the console's handlers.
 	/// </summary>
 	public class CheckingJobsTests
 	{

@@ -107,7 +107,7 @@ namespace VelteVel.Tests
 	}
 
 	/// <summary>
-	/// J2-J8, J29, J33, J35: new, open, save, print, page setup, quit, backups and the greeting,
+	/// New, open, save, print, page setup, quit, backups and the greeting,
 	/// from the console's handlers.
 	/// </summary>
 	public class DocumentFileJobsTests

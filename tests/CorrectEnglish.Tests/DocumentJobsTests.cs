@@ -15,7 +15,7 @@ using H = VelteVel.Tests.ConsoleHarness;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J16-J18: revision tips, templates and the document panel. The modal dialogs are answered
+	/// Revision tips, templates and the document panel. The modal dialogs are answered
 	/// from a timer while they are open.
 	/// </summary>
 	public class DocumentJobsTests

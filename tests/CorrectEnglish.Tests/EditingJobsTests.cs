@@ -9,8 +9,8 @@ using H = VelteVel.Tests.ConsoleHarness;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J9, J10, J19, J20: editing, find and replace, formatting and zoom, from the console's
-	/// handlers (menus, context menu, keys, toolbar).
+	/// Editing, find and replace, formatting and zoom, from the console's handlers (menus, context
+	/// menu, keys, toolbar).
 	/// </summary>
 	public class EditingJobsTests
 	{

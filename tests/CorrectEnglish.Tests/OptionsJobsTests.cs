@@ -11,8 +11,8 @@ using Xunit;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J27 Options (behind the licence gate), the custom dictionary editor, and J32 help, about and
-	/// the logo link.
+	/// Options (behind the licence gate), the custom dictionary editor, and help, about and the
+	/// logo link.
 	/// </summary>
 	public class OptionsJobsTests
 	{

@@ -11,7 +11,7 @@ using H = VelteVel.Tests.ConsoleHarness;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J21-J24: the reference searches against the stand-in services, and the addresses handed to
+	/// The reference searches against the stand-in services, and the addresses handed to
 	/// the system's opener (xdg-open).
 	/// </summary>
 	public class ReferenceJobsTests

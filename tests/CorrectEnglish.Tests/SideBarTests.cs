@@ -5,7 +5,7 @@ using Xunit;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J34: the side bar is hidden and shown; its tabs switch its panels and the marking mode.
+	/// The side bar is hidden and shown; its tabs switch its panels and the marking mode.
 	/// </summary>
 	public class SideBarTests
 	{

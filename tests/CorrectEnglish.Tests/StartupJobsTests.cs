@@ -10,7 +10,7 @@ using Xunit;
 namespace VelteVel.Tests
 {
 	/// <summary>
-	/// J1 start-up through the licence check to the trial screens, J28 registration (refused).
+	/// Start-up through the licence check to the trial screens, and registration (refused).
 	/// </summary>
 	public class StartupJobsTests
 	{
