@@ -617,7 +617,7 @@ namespace VelteVel.Views
 
                 if (strZoom == null || strZoom.Trim() == string.Empty)
                 {
-                    cboZoom.Text = string.Format("{0}%", (int)txtScratch.ZoomFactor);
+                    cboZoom.Text = string.Format("{0}%", txtScratch.ZoomFactor);
                     return;
                 }
 

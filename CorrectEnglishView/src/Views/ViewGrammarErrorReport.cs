@@ -676,7 +676,7 @@ namespace VelteVel.Views
             fltDeltaX = this.ConvertToInch(m_PrintInfo.ColumnWidths[3], true);
             fltValueX += fltDeltaX;
 
-            fltDeltaX = (float)rcMargins.X + (float)rcMargins.Width - (float)fltValueX;
+            fltDeltaX = (float)rcMargins.X + (float)rcMargins.Width - fltValueX;
             fltDeltaX /= 2;
             dc.DrawString("Description", font, Brushes.Black, new RectangleF(fltValueX, fltValueY, fltDeltaX, fltDeltaY));
             fltValueX += fltDeltaX;
@@ -753,7 +753,7 @@ namespace VelteVel.Views
                 fltValueX += fltDeltaX;
 
                 // description
-                fltDeltaX = (float)rcMargins.X + (float)rcMargins.Width - (float)fltValueX;
+                fltDeltaX = (float)rcMargins.X + (float)rcMargins.Width - fltValueX;
                 fltDeltaX /= 2;
                 text = item.SubItems[3].Text;
                 dc.DrawString(text, this.Font, Brushes.Black, new RectangleF(fltValueX, fltValueY, fltDeltaX, fltDeltaY));
