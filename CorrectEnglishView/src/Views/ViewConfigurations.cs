@@ -185,7 +185,7 @@ namespace VelteVel.Views
 						case 17:	// Japanese
 							idx = 4;
 							break;
-						case 10:	// Italian
+						case 10:	// Spanish
 							idx = 5;
 							break;
 						case 18:	// Korean
