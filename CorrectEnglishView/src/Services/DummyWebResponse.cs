@@ -17,11 +17,11 @@ namespace VelteVel.Services
 		public DummyWebResponse(): base()
 		{}
 
-		public DummyWebResponse(long lngContentLength, string strConentType,
+		public DummyWebResponse(long lngContentLength, string strContentType,
 			WebHeaderCollection colHeaders, Uri uriResponse): base()
 		{
 			m_lngContentLength = lngContentLength;
-			m_strContentType = strConentType;
+			m_strContentType = strContentType;
 			
 			// Headers are copied pair by pair into this response's own collection, so changes to
 			// the source collection do not carry over.

@@ -80,8 +80,8 @@ namespace VelteVel.Services
 		public const string Essay = "ESSAY_SCORING";
 		public const string SpellGrammar = "GRAMMAR";
 		public const string Readability = "READABILITY";
-		public const string Violenece_Detection = "VIOLENCE_DETECTION";
-		public const string Inappropiate_Language = "INAPPROPIATE_LANGUAGE";
+		public const string Violence_Detection = "VIOLENCE_DETECTION";
+		public const string Inappropriate_Language = "INAPPROPIATE_LANGUAGE";
 		public const string Part_of_Speech = "PART_OF_SPEECH";
 		public const string Prompt_Management = "PROMPT_MANAGEMENT";
 		public const string Mcn = "MCN";

@@ -89,13 +89,13 @@ namespace VelteVel.Services
 		{
             IList[] ilstFeedback = new IList[2];
 
-			String szEETSEM = this.m_ServiceCore.getXml(fileText);
+			String strResultXml = this.m_ServiceCore.getXml(fileText);
 
 			Views.WordChoiceResultProcessor objResultProcessor = new Views.WordChoiceResultProcessor();
 
 			try
 			{
-                ilstFeedback[0] = objResultProcessor.Process(szEETSEM, fileText);
+                ilstFeedback[0] = objResultProcessor.Process(strResultXml, fileText);
 			}
 			catch (Exception e)
 			{
@@ -112,7 +112,7 @@ namespace VelteVel.Services
                 {
                     StreamWriter swriter = new StreamWriter(strErrorReportFile);
 
-                    swriter.Write(szEETSEM);
+                    swriter.Write(strResultXml);
                     swriter.Flush();
                     swriter.Close();
                 }

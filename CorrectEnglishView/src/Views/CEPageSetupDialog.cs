@@ -159,9 +159,9 @@ namespace VelteVel.Views {
 		/// control with a 12pt base becomes 11pt.
 		/// </summary>
 		private void UpdateFont(System.Drawing.Font fntBase, System.Windows.Forms.Control ctrl){
-			float sza = ((float)ctrl.Font.Size);
-			System.Drawing.FontStyle fsa = ctrl.Font.Style;
-			ctrl.Font = new System.Drawing.Font(fntBase.FontFamily, sza + fntBase.Size - 10f, fsa);
+			float newSize = ctrl.Font.Size;
+			System.Drawing.FontStyle fontStyle = ctrl.Font.Style;
+			ctrl.Font = new System.Drawing.Font(fntBase.FontFamily, newSize + fntBase.Size - 10f, fontStyle);
 		}
 
 		/// <summary>

@@ -618,8 +618,8 @@ namespace VelteVel.Views
 
 		private void AutoSaveCompleted(object param)
 		{
-			bool blnSavedSucccess = (bool)param;
-			if (blnSavedSucccess)
+			bool blnSavedSuccess = (bool)param;
+			if (blnSavedSuccess)
 			{
 				barpanel.Text = string.Format("Backup made: {0}", m_dtLastBackup);
 			}

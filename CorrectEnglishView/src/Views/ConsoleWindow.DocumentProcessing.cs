@@ -209,7 +209,7 @@ namespace VelteVel.Views
             }
 
             //transfer word data to handler thread
-            ThreadPool.QueueUserWorkItem(new WaitCallback(SetupPageSizeAndMaginsFromWordData), new object[7] { objPaperKind, objPageWidth, objPageHeight, objLeftMargin, objTopMargin, objRightMargin, objBottomMargin});
+            ThreadPool.QueueUserWorkItem(new WaitCallback(SetupPageSizeAndMarginsFromWordData), new object[7] { objPaperKind, objPageWidth, objPageHeight, objLeftMargin, objTopMargin, objRightMargin, objBottomMargin});
 
             m_strData = null;
 
@@ -379,7 +379,7 @@ namespace VelteVel.Views
         /// paper kind, size and margins received from the word processor where they are valid,
         /// pushes the result to the editor, and then finishes on the UI thread.
         /// </summary>
-        private void SetupPageSizeAndMaginsFromWordData(object objParam)
+        private void SetupPageSizeAndMarginsFromWordData(object objParam)
         {
             object[] objWordData = objParam as object[];
             int intWidth = -1;

@@ -148,13 +148,13 @@ namespace VelteVel.Views
 						else
 						{
 							m_blnProcessFatalExceptions = true;
-							ConnectionUtility cnutlity = ConnectionUtility.CreateInstance();
+							ConnectionUtility connUtil = ConnectionUtility.CreateInstance();
 							// When no proxy works, all proxies are marked valid again so that a
 							// later check can try them afresh.
-							cnutlity.MarkAllProxiesValid(svrSpellGrammar.Url);
+							connUtil.MarkAllProxiesValid(svrSpellGrammar.Url);
 							log.Error("No valid proxy found.");
-							StringBuilder sbratingmessage = new StringBuilder(ResErrMessages.GetString("GRAMMAR_CHECK_FAILED"));
-							m_exhandlerServices.AddException(sbratingmessage.ToString(),
+							StringBuilder sbGrammarMessage = new StringBuilder(ResErrMessages.GetString("GRAMMAR_CHECK_FAILED"));
+							m_exhandlerServices.AddException(sbGrammarMessage.ToString(),
 								"No valid proxy found.",
 								null, ExceptionHandler.SeverityLevel.Error);
 						}

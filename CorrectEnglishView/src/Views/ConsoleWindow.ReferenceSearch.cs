@@ -310,8 +310,8 @@ namespace VelteVel.Views {
 								result = srvMcn.Search(SearchText);
 							} else {
 								m_blnProcessFatalExceptions = true;
-								ConnectionUtility CUt = ConnectionUtility.CreateInstance();
-								CUt.MarkAllProxiesValid(srvMcn.Url);
+								ConnectionUtility connUtil = ConnectionUtility.CreateInstance();
+								connUtil.MarkAllProxiesValid(srvMcn.Url);
 								log.Error("No valid proxy found.");
 								CEMessageBox.Show(this, this.ResErrMessages.GetString("ISEEK_FAILED") + ". No valid proxy found.", "CorrectEnglish");
 
@@ -418,8 +418,8 @@ namespace VelteVel.Views {
 								result = srvMcn.Navigate(this.iSeekResultDisplay.RequestResultURL);
 							} else {
 								m_blnProcessFatalExceptions = true;
-								ConnectionUtility CUt = ConnectionUtility.CreateInstance();
-								CUt.MarkAllProxiesValid(srvMcn.Url);
+								ConnectionUtility connUtil = ConnectionUtility.CreateInstance();
+								connUtil.MarkAllProxiesValid(srvMcn.Url);
 								log.Error("No valid proxy found.");
 								CEMessageBox.Show(this, this.ResErrMessages.GetString("ISEEK_FAILED") + ". No valid proxy found.", "CorrectEnglish");
 

@@ -46,10 +46,10 @@ namespace VelteVel.Views
 						
 					for(int i = 0; i < Errors.Length; i++) 
 					{
-						ErrorData errortData = (ErrorData)Errors[i];
+						ErrorData errorData = (ErrorData)Errors[i];
 						// Null entries are skipped, so a partly filled Errors array is allowed
 						// here.
-						if (errortData != null) feedbackCount += errortData.ActiveFeedbackCount ;
+						if (errorData != null) feedbackCount += errorData.ActiveFeedbackCount ;
 					}
 				}
 				

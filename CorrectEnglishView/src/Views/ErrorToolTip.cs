@@ -30,7 +30,7 @@ namespace VelteVel.Views
 		private ErrorRange m_Range;
 		private Feedback m_FeedbackCurrent;
 		private int m_intVisibleSuggestions;
-		private bool m_blnExtenedInformation;
+		private bool m_blnExtendedInformation;
 		private bool m_blnAutoPopup;
 		private bool m_blnAutoDisplay;
 		private bool m_blnDetailedView;
@@ -980,9 +980,9 @@ namespace VelteVel.Views
 				int delX;
 				int delY;
 
-				Anchor CrEA = m_Anchors[i];
-				delX = CrEA.Location.X - pt.X;
-				delY = CrEA.Location.Y - pt.Y;
+				Anchor anchor = m_Anchors[i];
+				delX = anchor.Location.X - pt.X;
+				delY = anchor.Location.Y - pt.Y;
 
 				delX *=delX;
 				delY *=delY;
@@ -993,7 +993,7 @@ namespace VelteVel.Views
 				if( ShortestDistance > temp )
 				{
 					ShortestDistance = temp;
-					Closest = CrEA;					
+					Closest = anchor;					
 				}
 			}
 			return( Closest );
@@ -1116,7 +1116,7 @@ namespace VelteVel.Views
 				// Unless extended information is on, only the text before the first line break is
 				// shown. An advice text with no line break is shown whole.
 				int IndexOf =m_FeedbackCurrent.Advice.IndexOf('\n');
-				if((! this.m_blnExtenedInformation) &&  ( IndexOf != -1 ) )
+				if((! this.m_blnExtendedInformation) &&  ( IndexOf != -1 ) )
 				{
 					//Display till the new line is found
 					strAdvice = m_FeedbackCurrent.Advice.Substring(0,IndexOf );
@@ -1375,7 +1375,7 @@ namespace VelteVel.Views
 				if ( m_FeedbackCurrent.Advice != null )
 				{
 					int IndexOf =m_FeedbackCurrent.Advice.IndexOf('\n');
-					if((! this.m_blnExtenedInformation) &&  ( IndexOf != -1 ) )
+					if((! this.m_blnExtendedInformation) &&  ( IndexOf != -1 ) )
 					{
 						//Display till the new line is found
 						strAdvice = m_FeedbackCurrent.Advice.Substring(0,IndexOf );

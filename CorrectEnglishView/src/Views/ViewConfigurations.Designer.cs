@@ -934,7 +934,7 @@ namespace VelteVel.Views
             this.chkEnableAutoBackup.Text = resources.GetString("chkEnableAutoBackup.Text");
             this.chkEnableAutoBackup.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("chkEnableAutoBackup.TextAlign")));
             this.chkEnableAutoBackup.Visible = ((bool)(resources.GetObject("chkEnableAutoBackup.Visible")));
-            this.chkEnableAutoBackup.CheckedChanged += new System.EventHandler(this.chkCreatAutoBackup_CheckedChanged);
+            this.chkEnableAutoBackup.CheckedChanged += new System.EventHandler(this.chkEnableAutoBackup_CheckedChanged);
             // 
             // nudAutoBackupInterval
             // 

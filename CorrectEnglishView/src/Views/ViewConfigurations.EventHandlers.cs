@@ -545,7 +545,7 @@ namespace VelteVel.Views
 		#endregion
 		
 		#region Gereral 
-		private void chkCreatAutoBackup_CheckedChanged(object sender, System.EventArgs e)
+		private void chkEnableAutoBackup_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// The interval and the check-on-open option only make sense while auto backup is
 			// enabled, so they follow that box.

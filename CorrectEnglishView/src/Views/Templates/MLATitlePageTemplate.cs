@@ -79,11 +79,11 @@ namespace VelteVel.Views.Templates
                 sbTitle.Append("\n");
             }
 
-            StringBuilder sbMemoInfo = new StringBuilder();
-            sbMemoInfo.AppendFormat("\n{0}\n", strAuthor);
-            sbMemoInfo.AppendFormat("\n{0}", strCourse);
-            sbMemoInfo.AppendFormat("\n{0}", strInstructor);
-            sbMemoInfo.AppendFormat("\n{0}", strDate);
+            StringBuilder sbAuthorInfo = new StringBuilder();
+            sbAuthorInfo.AppendFormat("\n{0}\n", strAuthor);
+            sbAuthorInfo.AppendFormat("\n{0}", strCourse);
+            sbAuthorInfo.AppendFormat("\n{0}", strInstructor);
+            sbAuthorInfo.AppendFormat("\n{0}", strDate);
 			
             int intCurrentPos = txtctrl.InputPosition.TextPosition;
 		    int intOriginalPosition = txtctrl.InputPosition.TextPosition;
@@ -114,10 +114,10 @@ namespace VelteVel.Views.Templates
             intOriginalPosition = txtctrl.InputPosition.TextPosition;
 
             txtctrl.Selection.Start = intOriginalPosition;
-            txtctrl.Selection.Text = sbMemoInfo.ToString();
+            txtctrl.Selection.Text = sbAuthorInfo.ToString();
             // Selects the author block just inserted so the right alignment applies to it alone.
             txtctrl.Selection.Start = intOriginalPosition;
-            txtctrl.Selection.Length = sbMemoInfo.Length;
+            txtctrl.Selection.Length = sbAuthorInfo.Length;
             if (blnStyleExists == true)
             {
                 txtctrl.Selection.FormattingStyle = strFormatName;

@@ -27,18 +27,18 @@ namespace VelteVel.Views.Templates
             string strLocation = "Company Name";
             string strDate = DateTime.Today.ToLongDateString();
 
-            StringBuilder sbMemoInfo = new StringBuilder();
+            StringBuilder sbMeetingInfo = new StringBuilder();
             // Each line begins with "\n", so the first line breaks away from any text already at
             // the caret.
-            sbMemoInfo.AppendFormat("\n{0}", strMeetingTitle);
-            sbMemoInfo.AppendFormat("\n{0}", strLocation);
-            sbMemoInfo.AppendFormat("\n{0}", strDate);
-            sbMemoInfo.Append("\n");
+            sbMeetingInfo.AppendFormat("\n{0}", strMeetingTitle);
+            sbMeetingInfo.AppendFormat("\n{0}", strLocation);
+            sbMeetingInfo.AppendFormat("\n{0}", strDate);
+            sbMeetingInfo.Append("\n");
 
             txtctrl.Selection.Start = intTextPosition;
-            txtctrl.Selection.Text = sbMemoInfo.ToString();
+            txtctrl.Selection.Text = sbMeetingInfo.ToString();
             txtctrl.Selection.Start = intTextPosition + 1;
-            txtctrl.Selection.Length = sbMemoInfo.Length - 2;
+            txtctrl.Selection.Length = sbMeetingInfo.Length - 2;
             txtctrl.Selection.ParagraphFormat.Alignment =
                 HorizontalAlignment.Center;
 
