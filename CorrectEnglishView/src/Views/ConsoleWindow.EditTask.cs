@@ -49,35 +49,35 @@ namespace VelteVel.Views
 					greqrequest.analyzerID = "default_level3_en_en";
 					break;
 
-				case 17:
+				case LCID.Japanese:
 					greqrequest.analyzerID = "default_level3_en_jp";
 					break;
 
-				case 10:
+				case LCID.Spanish:
 					greqrequest.analyzerID = "default_level3_en_sp";
 					break;
 
-				case 7:
+				case LCID.German:
 					greqrequest.analyzerID = "default_level3_en_gr";
 					break;
 
-				case 18:
+				case LCID.Korean:
 					greqrequest.analyzerID = "default_level3_en_ko";
 					break;
 
-				case 31748:
+				case LCID.ChineseTraditional:
 					greqrequest.analyzerID = "default_level3_en_ch";
 					break;
 
-				case 4:
+				case LCID.Chinese:
 					greqrequest.analyzerID = "default_level3_en_cs";
 					break;
 
-				case 12:
+				case LCID.French:
 					greqrequest.analyzerID = "default_level3_en_fr";
 					break;
 
-				case 2057:
+				case LCID.English_UK:
 					greqrequest.analyzerID = "default_level3_en_uk";
 					break;
 			}

@@ -836,7 +836,7 @@ namespace VelteVel.Views {
 
 			// check for the dialect setting
 			// this only applies to UK and US dictionaries
-			if (ApplicationOptions.DialectLangID != ENGLISH_US_LCID && ApplicationOptions.DialectLangID != 2057) {
+			if (ApplicationOptions.DialectLangID != ENGLISH_US_LCID && ApplicationOptions.DialectLangID != LCID.English_UK) {
 				ApplicationOptions.DialectLangID = ENGLISH_US_LCID;
 			}
 

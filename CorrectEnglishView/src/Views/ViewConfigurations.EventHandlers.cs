@@ -229,70 +229,70 @@ namespace VelteVel.Views
                 switch (cboDescriptionLanguage.SelectedIndex)
                 {
                     case 0:
-                        m_CorrectEnglishOptions.DescLangID = 1033;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.English_US;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 1:
-                        m_CorrectEnglishOptions.DescLangID = 2057;
-                        m_CorrectEnglishOptions.DialectLangID = 2057;
+                        m_CorrectEnglishOptions.DescLangID = LCID.English_UK;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_UK;
                         break;
                     case 2:
-                        m_CorrectEnglishOptions.DescLangID = 12;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.French;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 3:
-                        m_CorrectEnglishOptions.DescLangID = 7;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.German;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 4:
-                        m_CorrectEnglishOptions.DescLangID = 17;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.Japanese;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 5:
-                        m_CorrectEnglishOptions.DescLangID = 10;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.Spanish;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 6:
-                        m_CorrectEnglishOptions.DescLangID = 31748;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.ChineseTraditional;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 7:
-                        m_CorrectEnglishOptions.DescLangID = 4;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.Chinese;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 8:
-                        m_CorrectEnglishOptions.DescLangID = 18;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DescLangID = LCID.Korean;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
 
                     case 14:
-                        m_CorrectEnglishOptions.DescLangID = 4;
-                        m_CorrectEnglishOptions.DialectLangID = 2057;
+                        m_CorrectEnglishOptions.DescLangID = LCID.Chinese;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_UK;
                         break;
 
                     case 16:
                         m_CorrectEnglishOptions.DescLangID = 20;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 17:
                         m_CorrectEnglishOptions.DescLangID = 20;
-                        m_CorrectEnglishOptions.DialectLangID = 2057;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_UK;
                         break;
                     case 18:
                         m_CorrectEnglishOptions.DescLangID = 29;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 19:
                         m_CorrectEnglishOptions.DescLangID = 29;
-                        m_CorrectEnglishOptions.DialectLangID = 2057;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_UK;
                         break;
                     case 20:
                         m_CorrectEnglishOptions.DescLangID = 6;
-                        m_CorrectEnglishOptions.DialectLangID = 1033;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_US;
                         break;
                     case 21:
                         m_CorrectEnglishOptions.DescLangID = 6;
-                        m_CorrectEnglishOptions.DialectLangID = 2057;
+                        m_CorrectEnglishOptions.DialectLangID = LCID.English_UK;
                         break;
 
                     default:
@@ -650,52 +650,52 @@ namespace VelteVel.Views
 			switch (cboDescriptionLanguage.SelectedIndex)
 			{
 				case 0:
-					intLangID = 1033;
+					intLangID = LCID.English_US;
 					break;
 				case 1:
-					intLangID = 2057;
+					intLangID = LCID.English_UK;
 					break;
 				case 2:
-					intLangID = 12;
+					intLangID = LCID.French;
 					break;
 				case 3:
-					intLangID = 12;
+					intLangID = LCID.French;
 					break;
 				case 4:
-					intLangID = 7;
+					intLangID = LCID.German;
 					break;
 				case 5:
-					intLangID = 7;
+					intLangID = LCID.German;
 					break;
 				case 6:
-					intLangID = 17;
+					intLangID = LCID.Japanese;
 					break;
 				case 7:
-					intLangID = 17;
+					intLangID = LCID.Japanese;
 					break;
 				case 8:
-					intLangID = 10;
+					intLangID = LCID.Spanish;
 					break;
 				case 9:
-					intLangID = 10;
+					intLangID = LCID.Spanish;
 					break;
 				case 10:
-					intLangID = 31748;
+					intLangID = LCID.ChineseTraditional;
 					break;
 				case 11:
-					intLangID = 31748;
+					intLangID = LCID.ChineseTraditional;
 					break;
 				case 12:
-					intLangID = 4;
+					intLangID = LCID.Chinese;
 					break;
 				case 13:
-					intLangID = 4;
+					intLangID = LCID.Chinese;
 					break;
 				case 14:
-					intLangID = 18;
+					intLangID = LCID.Korean;
 					break;
 				case 15:
-					intLangID = 18;
+					intLangID = LCID.Korean;
 					break;
                 case 16:
                     intLangID = 20;

@@ -167,31 +167,31 @@ namespace VelteVel.Views
 				
 					switch(m_CorrectEnglishOptions.DescLangID)
 					{
-						case 1033:	// English
+						case LCID.English_US:	// English
 							idx = 0;
 							break;
-						case 7:		// German
+						case LCID.German:		// German
 							idx = 3;
 							break;
-						case 4:		// Chinese (Simplified)
+						case LCID.Chinese:		// Chinese (Simplified)
 							idx = 7;
 							break;
-						case 2057:	// English (UK)
+						case LCID.English_UK:	// English (UK)
 							idx = 1;
 							break;
-						case 12:	// French
+						case LCID.French:	// French
 							idx = 2;
 							break;
-						case 17:	// Japanese
+						case LCID.Japanese:	// Japanese
 							idx = 4;
 							break;
-						case 10:	// Spanish
+						case LCID.Spanish:	// Spanish
 							idx = 5;
 							break;
-						case 18:	// Korean
+						case LCID.Korean:	// Korean
 							idx = 8;
 							break;
-						case 31748:	// Chinese (Traditional)
+						case LCID.ChineseTraditional:	// Chinese (Traditional)
 							idx = 6;
 							break;
 						default:
@@ -207,7 +207,7 @@ namespace VelteVel.Views
 					else
 					{
 						cboDescriptionLanguage.SelectedIndex = 0;
-						m_CorrectEnglishOptions.DescLangID = 1033;
+						m_CorrectEnglishOptions.DescLangID = LCID.English_US;
 					}
 
 					chkCheckWordCustomDictinaryAtStartUp.Checked = m_CorrectEnglishOptions.CheckWordCustomDictionaryAtStartUp;
