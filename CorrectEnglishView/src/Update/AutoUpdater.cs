@@ -147,8 +147,7 @@ namespace VelteVel.Update
 
 			// The check time is logged only when the service answered, so a failed check leaves
 			// the last-checked date unchanged.
-			if (updList != null)
-				SaveUpdateInfo();
+			SaveUpdateInfo();
             
 			ArrayList lstUpdates = new ArrayList();
 			// The log is read after SaveUpdateInfo has written to it, so it already holds the new

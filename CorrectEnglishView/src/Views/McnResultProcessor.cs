@@ -83,7 +83,6 @@ namespace VelteVel.Views
 				if( parent.MoveToParent())
 				{
 					c.POS = parent.Name;
-					parent.MoveToFirstChild();
 				}
 				
 				// Word elements are collected from the Definition itself.
@@ -123,7 +122,6 @@ namespace VelteVel.Views
 				if( parent.MoveToParent())
 				{
 					c.POS = parent.Name;
-					parent.MoveToFirstChild();
 				}
 				
 				XPathNodeIterator synonyms = iterator.Current.SelectChildren ("Word", string.Empty);
