@@ -1,6 +1,7 @@
 namespace VelteVel.ConnectionHelper
 {
     using System;
+    using System.Linq;
 
     /// <summary>
     /// ProxySetting class used to store the CorrectEnglish proxy settings.
@@ -171,25 +172,7 @@ namespace VelteVel.ConnectionHelper
 
         private static bool BytesEqual(byte[] a, byte[] b)
         {
-            if (Object.ReferenceEquals(a, b))
-            {
-                return true;
-            }
-
-            if (a == null || b == null || a.Length != b.Length)
-            {
-                return false;
-            }
-
-            for (int i = 0; i < a.Length; i++)
-            {
-                if (a[i] != b[i])
-                {
-                    return false;
-                }
-            }
-
-            return true;
+            return a == b || (a != null && b != null && a.SequenceEqual(b));
         }
 
         public static bool operator != (ProxySetting proxysetting1, ProxySetting proxysetting2)

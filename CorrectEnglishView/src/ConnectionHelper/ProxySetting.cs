@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace VelteVel.ConnectionHelper
 {
@@ -217,16 +218,7 @@ namespace VelteVel.ConnectionHelper
 
 		private static bool BytesEqual(byte[] a, byte[] b)
 		{
-			if (object.ReferenceEquals(a, b))
-				return true;
-			if (a == null || b == null || a.Length != b.Length)
-				return false;
-			for (int i = 0; i < a.Length; i++)
-			{
-				if (a[i] != b[i])
-					return false;
-			}
-			return true;
+			return a == b || (a != null && b != null && a.SequenceEqual(b));
 		}
 	}
 }

@@ -51,11 +51,9 @@ namespace VelteVel.Views.Templates
 			// replacing anything.
 			txtctrl.Selection.Start = intTextPos; // select area at new input position		
 			txtctrl.Selection.Text = sb.ToString(); // insert information
-			// Formatting applies to the inserted range, reselected from the caret position left
-			// after the insert.
-			int intEndPos = txtctrl.Selection.Start;
+			// Formatting applies to the inserted range, reselected by its length.
 			txtctrl.Selection.Start = intTextPos;
-			txtctrl.Selection.Length = intEndPos - intTextPos;
+			txtctrl.Selection.Length = sb.Length;
 			txtctrl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left; 
 			txtctrl.Selection.ParagraphFormat.LeftIndent = 0;
 	
