@@ -120,6 +120,20 @@ namespace VelteVel.Tests
 		}
 
 		[Fact]
+		public void UpdaterKeepsUpdatingWhenTheUserDoesNotStopIt()
+		{
+			UpdaterView view = new UpdaterView();
+			ConsoleHarness.Set(view, "UpdateStarted", true);
+			System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+			ConsoleHarness.Call(view, "OnClosing", e);
+
+			Assert.Equal(new[] { "Do you want to stop update?" }, m_lstMessages);
+			Assert.True(e.Cancel);
+			Assert.False(ConsoleHarness.Get<bool>(view, "ForceClose"));
+			view.Dispose();
+		}
+
+		[Fact]
 		public void UpdaterWithoutVersionSaysSoAndStops()
 		{
 			UpdaterView view = new UpdaterView();

@@ -378,6 +378,8 @@ namespace VelteVel.Update
 				lblStatus.Text = "Stopping...";
 				e.Cancel = true;
 			}
+			else if (UpdateStarted)
+				e.Cancel = true;
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
