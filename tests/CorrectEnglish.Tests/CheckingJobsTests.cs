@@ -330,6 +330,29 @@ namespace VelteVel.Tests
 		}
 
 		[Fact]
+		public void IgnoreAllDeclinedAtItsPromptKeepsTheRuleAndTheTooltip()
+		{
+			using (ConsoleWindow console = Open())
+			{
+				OpenAndCheck(console, "Ths and Ths.");
+				ErrorTooltip tooltip = Hover(console, 1);
+				ConsoleWindow.ApplicationOptions.MoveOnToNextError = true;
+				try
+				{
+					using (new Modal(Modal.Click("No")))
+						ConsoleHarness.Call(tooltip, "btnIgnoreAll_Click", null, EventArgs.Empty);
+				}
+				finally
+				{
+					ConsoleWindow.ApplicationOptions.MoveOnToNextError = false;
+				}
+				Assert.True(tooltip.Visible);
+				Assert.True(ConsoleHarness.Get<Hashtable>(console, "ValidRules").ContainsKey(Shown(tooltip).RuleClassID));
+				Assert.Equal("0:Ths 8:Ths", Marks(console));
+			}
+		}
+
+		[Fact]
 		public void InfoBoxesTurnErrorsOffAndPointAtThem()
 		{
 			using (ConsoleWindow console = Open())

@@ -402,12 +402,6 @@ namespace VelteVel.Views
 
             if (blnMatchRuleAndText)
             {
-                // ignore Feedbacks with the same Rule
-                if (ValidRules.ContainsKey(feedbackHide.RuleClassID))
-                {
-                    ValidRules.Remove(feedbackHide.RuleClassID);
-                }
-
                 int intCount = 0;
                 // For rule 22 a feedback counts only when its text also matches, so ignoring one
                 // such item affects just the same wording rather than the whole rule.
@@ -451,16 +445,21 @@ namespace VelteVel.Views
                 }
 
                 // The prompt appears only when more than one instance would be hidden; a No answer
-                // returns null before any feedback is changed, although the rule has already been
-                // taken out of ValidRules above.
+                // returns the current field before the rule or any feedback is changed.
                 if (intCount > 1 && blnPrompt)
                 {
                     string strText = ResMisc.GetString("IGNORE_INSTANCES");
                     if (MessageBox.Show(this, string.Format(strText, intCount), "CorrectEnglish",
                         MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
-                        return null;
+                        return txtfldCurrent;
                     }
+                }
+
+                // ignore Feedbacks with the same Rule
+                if (ValidRules.ContainsKey(feedbackHide.RuleClassID))
+                {
+                    ValidRules.Remove(feedbackHide.RuleClassID);
                 }
                 
                 // visually remove anyway
@@ -663,12 +662,6 @@ namespace VelteVel.Views
         /// <returns>Another TextField indicating the next TextField to be searched.</returns>
         private TextField IgnoreError(Rule rule, TextField txtfldCurrent, bool blnPrompt)
         {
-            // ignore Feedbacks with the same Rule
-            if(ValidRules.ContainsKey(rule.ID))
-            {
-                ValidRules.Remove(rule.ID);
-            }
-            
             int intCount = 0;
             for(int n=0; n<this.m_lstFeedbacks.Count; n++)
             {
@@ -682,16 +675,21 @@ namespace VelteVel.Views
                 }
             }
             // The prompt appears only when more than one instance would be hidden; a No answer
-            // returns null before any feedback is changed, although the rule has already been
-            // taken out of ValidRules.
+            // returns the current field before the rule or any feedback is changed.
             if (intCount > 1 && blnPrompt)
             {
                 string strText = ResMisc.GetString("IGNORE_INSTANCES");
                 if (MessageBox.Show(this, string.Format(strText, intCount), "CorrectEnglish",
                     MessageBoxButtons.YesNo) != DialogResult.Yes)
                 {
-                    return null;
+                    return txtfldCurrent;
                 }
+            }
+
+            // ignore Feedbacks with the same Rule
+            if(ValidRules.ContainsKey(rule.ID))
+            {
+                ValidRules.Remove(rule.ID);
             }
                 
             for(int n=0; n<this.m_lstFeedbacks.Count; n++)
