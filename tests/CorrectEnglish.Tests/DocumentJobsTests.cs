@@ -184,9 +184,12 @@ namespace VelteVel.Tests
 				H.Call(setup, "lnkCheckStyle_LinkClicked", null, null);
 				SelectStyle(setup, "Note");
 				Assert.Equal("Line spacing not valid.\nFont not allowed.\nFont size not allowed.\n", H.Get<string>(H.Get<ListBox>(setup, "lstboxParagraphStyles").SelectedItem, "Info"));
+				// A guide that allows numbered lists only keeps a numbered style's list.
+				H.Set(guides.SelectedItem, "AllowBulletedLists", false);
+				txt.ParagraphStyles.GetItem("Note").ListFormat.Type = ListType.Numbered;
 				H.Call(setup, "mnuitFixStyle_Click", null, null);
 				ParagraphStyle note = txt.ParagraphStyles.GetItem("Note");
-				Assert.Equal(new object[] { "Times New Roman", 240, 200 }, new object[] { note.FontName, note.FontSize, note.ParagraphFormat.LineSpacing });
+				Assert.Equal(new object[] { "Times New Roman", 240, 200, ListType.Numbered }, new object[] { note.FontName, note.FontSize, note.ParagraphFormat.LineSpacing, note.ListFormat.Type });
 
 				string strShown = null;
 				Answer<ViewStyleGuideline>(dlg =>
@@ -222,6 +225,17 @@ namespace VelteVel.Tests
 				SelectStyle(setup, "APA Block quote");
 				H.Call(setup, "mnuitRemove_Click", null, null);
 				Assert.Null(txt.ParagraphStyles.GetItem("APA Block quote"));
+				// The menu of a right-clicked row acts on that row's style, not the selected one.
+				SelectStyle(setup, "APA Title");
+				ListBox lst = H.Get<ListBox>(setup, "lstboxParagraphStyles");
+				Rectangle rc = lst.GetItemRectangle(lst.Items.Cast<object>().ToList().FindIndex(o => H.Get<ParagraphStyle>(o, "Style").Name == "APA Heading 3"));
+				// The menu keeps its own loop (no timer ticks) while it is up; a queued call dismisses it as a click elsewhere does.
+				ThreadPool.QueueUserWorkItem(o => { Thread.Sleep(500); setup.BeginInvoke(new MethodInvoker(() => H.Call(H.Get<object>(H.Get<ContextMenu>(setup, "ctxmnuStyle"), "tracker"), "Deactivate"))); });
+				H.Call(setup, "lstboxParagraphStyles_MouseDown", lst, new MouseEventArgs(MouseButtons.Right, 1, rc.Right - 2, rc.Y + 2, 0));
+				using (new Modal())
+					H.Call(setup, "mnuitRemove_Click", null, null);
+				Assert.Null(txt.ParagraphStyles.GetItem("APA Heading 3"));
+				Assert.NotNull(txt.ParagraphStyles.GetItem("APA Title"));
 
 				// The toolbar's style list, on the first paragraph (the caret's move readies it).
 				txt.Selection.Start = 2;

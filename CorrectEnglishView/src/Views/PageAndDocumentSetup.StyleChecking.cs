@@ -231,7 +231,7 @@ namespace VelteVel.Views
             }
 
             // if lists aren't used in this style, remove any lists formatting
-            if(!sg.AllowBulletedLists || !sg.AllowNumberedLists)
+            if(!sg.AllowBulletedLists && !sg.AllowNumberedLists)
                 ps.ListFormat.Type = ListType.None;
 
             // if bulleted lists are not allowed and style uses bulleted lists, make it a numbered list
@@ -464,8 +464,10 @@ namespace VelteVel.Views
             
             StyleGuideline  selStyleGuideline   = this.cboDocumentStyle.SelectedItem as StyleGuideline;
 
-            if(selStyleGuideline != null)
-                infotip.Title = selection.Style.Name;
+            if(selStyleGuideline == null)
+                return;
+
+            infotip.Title = selection.Style.Name;
 
             infotip.Text = "Problems identified for " + selStyleGuideline.StyleName + ":\n" + selection.Info + "\nClick the help icon for more information";
 
@@ -557,6 +559,10 @@ namespace VelteVel.Views
 
                 if(selection != null)
                 {
+                    // The menu's items act on the list's selected style, so the clicked row is
+                    // selected first.
+                    lstboxParagraphStyles.SelectedItem = selection;
+
                     if (this.RetrievingTextInformation != null)
                         this.RetrievingTextInformation.Invoke(this, EventArgs.Empty);
 
@@ -637,7 +643,7 @@ namespace VelteVel.Views
 
         /// <summary>
         /// Returns the paragraph around a text position, bounded by the newline before it and the
-        /// newline after it. Length counts End inclusively: with newlines at 9 and 20, Start is 10,
+        /// newline after it, or by the text's start and end. Length counts End inclusively: with newlines at 9 and 20, Start is 10,
         /// End is 19 and Length is 10.
         /// </summary>
         private Range GetParagraphRange(int intTextPosition)
@@ -648,10 +654,15 @@ namespace VelteVel.Views
 
             if(objRange.Start == -1)
                 objRange.Start = 0;
+            else
+                objRange.Start++;
 
             objRange.End = m_TextControl.Find("\n", intTextPosition, TXTextControl.FindOptions.NoMessageBox | TXTextControl.FindOptions.NoHighlight);
 
-            objRange.Start++;
+            // With no newline after it, the paragraph ends with the text.
+            if(objRange.End == -1)
+                objRange.End = m_TextControl.Text.Length;
+
             objRange.End--;
           
             objRange.Length = objRange.End - objRange.Start+1;
