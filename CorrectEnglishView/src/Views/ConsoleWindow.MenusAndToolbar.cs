@@ -84,7 +84,8 @@ namespace VelteVel.Views
             }
 
             // If the font is not in the list, the loop finds no match and the previous font
-            // selection stays as it was.
+            // selection stays as it was. The font combo's handler applies nothing meanwhile.
+            m_blnApplyFontName = false;
             if (txtScratch.Selection.IsCommonValueSelected(Selection.Attribute.FontName))
             {
                 string strFontName = txtScratch.Selection.FontName;
@@ -103,6 +104,7 @@ namespace VelteVel.Views
             {
                 cboFonts.SelectedIndex = -1;
             }
+            m_blnApplyFontName = true;
 
             if (txtScratch.Selection.IsCommonValueSelected(Selection.Attribute.FontSize))
             {
@@ -184,6 +186,7 @@ namespace VelteVel.Views
         #region ToolbarEventHandlers
         private void cboFonts_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            if (!m_blnApplyFontName) return;
             txtScratch.Selection.FontName = cboFonts.Text;
             txtScratch.Focus();
         }

@@ -368,6 +368,7 @@ namespace VelteVel.Views {
 		private bool m_blnProcessAborted = false;
 		private bool m_blnEditingHeaderFooter = false;
 		private bool m_blnApplyParagraphStyle = false;
+		private bool m_blnApplyFontName = true;
 		
 		private DateTime m_dtServiceInvoked = DateTime.MinValue;
 		
