@@ -46,7 +46,7 @@ namespace TXTextControl
 	public partial class TextControl
 	{
 		#region Load and save
-		/// <summary>Loads a file (RTF, .doc saved as RTF, plain text with BOM detection, PDF written by this control).</summary>
+		/// <summary>Loads a file (RTF, .doc saved as RTF, PlainAnsiText in the ANSI code page, PlainText with BOM detection, PDF written by this control).</summary>
 		public void Load(string path, StreamType type, LoadSettings settings)
 		{
 			byte[] ab = File.ReadAllBytes(path);
@@ -60,6 +60,8 @@ namespace TXTextControl
 					d = ParseRtf(str);
 				else if (type == StreamType.MSWord)
 					throw new NotSupportedException("Only Word documents saved as RTF can be opened.");
+				else if (type == StreamType.PlainAnsiText)
+					d = DocData.FromText(Ansi.GetString(ab), DefaultFmt);
 				else
 					d = DocData.FromText(DecodeText(ab), DefaultFmt);
 				LoadDoc(d, settings);
@@ -85,7 +87,7 @@ namespace TXTextControl
 			});
 		}
 
-		/// <summary>Saves to a file: RTF (also for .doc), PDF, PlainText as Windows-1252, PlainAnsiText as UTF-16.</summary>
+		/// <summary>Saves to a file: RTF (also for .doc), PDF, PlainAnsiText as Windows-1252, PlainText as UTF-16.</summary>
 		public void Save(string path, StreamType type)
 		{
 			byte[] ab = Ui(() =>
@@ -97,7 +99,7 @@ namespace TXTextControl
 						return Encoding.ASCII.GetBytes(WriteRtf(0, Len));
 					case StreamType.AdobePDF:
 						return Latin1.GetBytes(WritePdf());
-					case StreamType.PlainText:
+					case StreamType.PlainAnsiText:
 						return Ansi.GetBytes(m_strText.Replace("\n", "\r\n"));
 					default:
 						return Concat(Encoding.Unicode.GetPreamble(), Encoding.Unicode.GetBytes(m_strText.Replace("\n", "\r\n")));

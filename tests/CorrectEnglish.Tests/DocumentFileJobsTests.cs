@@ -229,6 +229,26 @@ namespace VelteVel.Tests
 				Assert.Equal("", Txt(console).Text);
 				Assert.Equal("First draft. More.", LoadText(strPath));
 				Assert.DoesNotContain("new.rtf", console.Text);
+
+				// Yes, then a cancelled save dialog, keeps the text for New and for Open.
+				Type(console, "Unsaved.");
+				using (new Modal(Modal.Click("Yes")))
+					Handler(console, "mnuitFile_New_Click");
+				Assert.Equal("Unsaved.", Txt(console).Text);
+				using (new Modal(Modal.Click("Yes")))
+					H.Call(console, "OpenFile", strPath);
+				Assert.Equal("Unsaved.", Txt(console).Text);
+
+				// So does a save that fails: the document's folder is gone.
+				Directory.CreateDirectory(Path.Combine(FilesDir, "gone"));
+				using (new Modal(Modal.Click("No")))
+					H.Call(console, "OpenFile", Rtf(Path.Combine("gone", "draft.rtf"), "Draft."));
+				Checked(console);
+				Type(console, " Edited.");
+				Directory.Delete(Path.Combine(FilesDir, "gone"), true);
+				using (new Modal(Modal.Click("Yes")))
+					H.Call(console, "OpenFile", strPath);
+				Assert.Equal("Draft. Edited.", Txt(console).Text);
 			}
 		}
 
@@ -277,6 +297,10 @@ namespace VelteVel.Tests
 					H.Call(console, "OpenFile", Path.Combine(FilesDir, "gone.rtf"));
 				Assert.Contains("gone.rtf", strMessage);
 				Assert.Equal("Kept.", Txt(console).Text);
+				// The text is not the missing file's, so a save asks for a name.
+				using (new Modal())
+					Key(console, Keys.Control | Keys.S);
+				Assert.False(System.IO.File.Exists(Path.Combine(FilesDir, "gone.rtf")));
 
 				DragEventArgs e = Dropped(Path.Combine(FilesDir, "a.exe"));
 				H.Call(console, "txtScratch_DragEnter", null, e);
@@ -302,7 +326,7 @@ namespace VelteVel.Tests
 				string strTxt = Path.Combine(FilesDir, "save.txt");
 				using (new Modal(Modal.File(strTxt), Modal.TextMode(false)))
 					Handler(console, "mnuitFile_SaveAs_Click");
-				Assert.Equal("Saved text. One. Two.", System.IO.File.ReadAllText(strTxt, Encoding.GetEncoding(1252)));
+				Assert.Equal(Encoding.GetEncoding(1252).GetBytes("Saved text. One. Two."), System.IO.File.ReadAllBytes(strTxt));
 				Assert.Equal("save.txt", console.Text);
 
 				string strPdf = Path.Combine(FilesDir, "save.pdf");
@@ -459,6 +483,18 @@ namespace VelteVel.Tests
 				Assert.Equal(new string[] { "backup1.rtf" }, Directory.GetFiles(strDir).Select(Path.GetFileName));
 				Assert.Equal("Draft. Longer text. Last.", strPreview);
 				Assert.Equal(strPreview, Txt(console).Text);
+
+				// A backup that cannot be written (a folder stands at its name) is reported as failed.
+				Directory.CreateDirectory(Path.Combine(strDir, "backup0.rtf"));
+				Type(console, " Again.");
+				Thread.Sleep(20);
+				H.Get<StatusBarPanel>(console, "barpanel").Text = "";
+				using (new Modal())
+				{
+					ThreadPool.QueueUserWorkItem(o => H.Call(console, "AutoSaveCallback", o));
+					Assert.True(H.WaitFor(() => H.Get<StatusBarPanel>(console, "barpanel").Text.StartsWith("Backup "), 10000));
+				}
+				Assert.StartsWith("Backup failed", H.Get<StatusBarPanel>(console, "barpanel").Text);
 			}
 		}
 

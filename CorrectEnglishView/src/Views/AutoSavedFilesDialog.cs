@@ -739,12 +739,12 @@ namespace VelteVel.Views
 					TextImportView view = new TextImportView();
 					view.ShowDialog(this);
 					
-					// The user is asked every time a text file is previewed; both choices load the
-					// file as plain text.
+					// The user is asked every time a text file is previewed, as ANSI or Unicode
+					// plain text.
 					switch(view.TextMode)
 					{
 						case TextImportView.TextModes.ANSI:
-							txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainText,ls);
+							txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainAnsiText,ls);
 							break;
 						case TextImportView.TextModes.Unicode:
 							txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainText,ls);

@@ -681,7 +681,7 @@ namespace VelteVel.Views
 									txtScratch.Load(fileName, StreamType.PlainAnsiText, ls);
 									break;
 								case TextImportView.TextModes.Unicode:
-									txtScratch.Load(fileName, StreamType.PlainAnsiText, ls);
+									txtScratch.Load(fileName, StreamType.PlainText, ls);
 									break;
 							}
 							break;

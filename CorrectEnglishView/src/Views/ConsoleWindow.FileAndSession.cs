@@ -355,7 +355,8 @@ namespace VelteVel.Views
 					case DialogResult.Yes:
 						if (m_strDoc_Path != null && m_strDoc_Name != null)
 						{
-							SaveFile(Path.Combine(m_strDoc_Path, m_strDoc_Name));
+							if (!SaveFile(Path.Combine(m_strDoc_Path, m_strDoc_Name)))
+								return;
 						}
 						else
 						{
@@ -366,9 +367,10 @@ namespace VelteVel.Views
 
 							dlgSave.Filter = "Microsoft Word (*.doc)|*.doc|Rich Text Format (*.rtf)|*.rtf|Plain Text (*.txt)|*.txt|Adobe PDF Files (*.pdf)|*.pdf";
 
-							if(dlgSave.ShowDialog(this) == DialogResult.OK)
+							// A cancelled or failed save keeps the current document, as Cancel does.
+							if(dlgSave.ShowDialog(this) != DialogResult.OK || !SaveFile(dlgSave.FileName))
 							{
-								SaveFile(dlgSave.FileName);
+								return;
 							}
 						}
 						break;
@@ -411,8 +413,7 @@ namespace VelteVel.Views
 									txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainAnsiText, ls);
 									break;
 								case TextImportView.TextModes.Unicode:
-									// Both text modes load with the same stream type.
-									txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainAnsiText, ls);
+									txtScratch.Load(strFilePath, TXTextControl.StreamType.PlainText, ls);
 									break;
 								default:
 									break;
@@ -453,6 +454,9 @@ namespace VelteVel.Views
 				catch(Exception exp)
 				{
 					log.Warn("File open failed", exp);
+					// The text shown may not be the file's, so it is left without a name.
+					m_strDoc_Path = null;
+					m_strDoc_Name = null;
 					CEMessageBox.Show(this, String.Format(ResErrMessages.GetString("OPEN_FILE_FAILED"), strFilePath) + " " + exp.Message, "CorrectEnglish");
 					return;
 				}
@@ -493,7 +497,7 @@ namespace VelteVel.Views
 										txtScratch.Load(strSelectedPath, TXTextControl.StreamType.PlainAnsiText, ls);
 										break;
 									case TextImportView.TextModes.Unicode:
-										txtScratch.Load(strSelectedPath, TXTextControl.StreamType.PlainAnsiText, ls);
+										txtScratch.Load(strSelectedPath, TXTextControl.StreamType.PlainText, ls);
 										break;
 									default:
 										break;
@@ -530,6 +534,8 @@ namespace VelteVel.Views
 					catch(Exception exp)
 					{
 						log.Warn("File open failed", exp);
+						m_strDoc_Path = null;
+						m_strDoc_Name = null;
 						CEMessageBox.Show(this, String.Format(ResErrMessages.GetString("OPEN_FILE_FAILED"), dlgOpen.FileName) + " " + exp.Message, "CorrectEnglish");
 						return;
 					}
@@ -665,10 +671,12 @@ namespace VelteVel.Views
 		}
 		
 		/// <summary>
-		/// Tries to save current file to file with specified path.
+		/// Tries to save current file to file with specified path, and tells whether it was saved.
 		/// </summary>
-		private void SaveFile(string strFileName)
+		private bool SaveFile(string strFileName)
 		{
+			bool blnSaved = false;
+
 			// backup current editing info
 			TXTextControl.InputPosition inputPosition = txtScratch.InputPosition;
 			int intSelectionStart = txtScratch.Selection.Start;
@@ -696,10 +704,10 @@ namespace VelteVel.Views
 						switch(txtimptview.TextMode)
 						{
 							case TextImportView.TextModes.ANSI:
-								txtScratch.Save(strFileName, TXTextControl.StreamType.PlainText);
+								txtScratch.Save(strFileName, TXTextControl.StreamType.PlainAnsiText);
 								break;
 							case TextImportView.TextModes.Unicode:
-								txtScratch.Save(strFileName, TXTextControl.StreamType.PlainAnsiText);
+								txtScratch.Save(strFileName, TXTextControl.StreamType.PlainText);
 								break;
 							default:
 								break;
@@ -720,6 +728,7 @@ namespace VelteVel.Views
 
 				// The save point moves only when the save does not throw.
 				m_intLastSavedID = m_intTextUpdatedPoint;
+				blnSaved = true;
 			}
 			catch(Exception exp)
 			{
@@ -745,6 +754,7 @@ namespace VelteVel.Views
 			txtScratch.Selection.Start = intSelectionStart;
 			txtScratch.Selection.Length = intSelectionLength;
 			m_blnProcessTextProperties = true;
+			return blnSaved;
 		}
 		
 		/// <summary>
@@ -775,7 +785,7 @@ namespace VelteVel.Views
 						"temp.rtf");
 				}
 				
-				SaveFile(strFilePath);
+				blnSucceeded = SaveFile(strFilePath);
 				m_intLastSavedID = m_intLastSavedID_Literal;
 			}
 			catch(Exception exp)

@@ -324,8 +324,8 @@ namespace VelteVel.Views
                 {
                     case DialogResult.Yes:
                         // A document that has never been saved has no path or name, so the user
-                        // must choose a file first. Cancelling that dialog still goes on to clear
-                        // the document.
+                        // must choose a file first. Cancelling that dialog, or a failed save,
+                        // keeps the document as Cancel does.
                         if (m_strDoc_Path == null || m_strDoc_Name == null)
                         {
                             SaveFileDialog dlgsave = new SaveFileDialog();
@@ -333,14 +333,14 @@ namespace VelteVel.Views
                             dlgsave.CheckFileExists = false;
                             dlgsave.Filter = "Acrobat PDF|*.pdf|Microsoft Word Document|*.doc|Markup Text|*.txt";
 
-                            if (dlgsave.ShowDialog(this) == DialogResult.OK)
+                            if (dlgsave.ShowDialog(this) != DialogResult.OK || !SaveFile(dlgsave.FileName))
                             {
-                                SaveFile(dlgsave.FileName);
+                                return;
                             }
                         }
-                        else
+                        else if (!SaveFile(System.IO.Path.Combine(m_strDoc_Path, m_strDoc_Name)))
                         {
-                            SaveFile(System.IO.Path.Combine(m_strDoc_Path, m_strDoc_Name));
+                            return;
                         }
 
                         break;
