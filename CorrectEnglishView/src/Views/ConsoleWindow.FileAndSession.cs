@@ -218,8 +218,8 @@ namespace VelteVel.Views
 
 			int start = rangeMerged.Start;
 
-			// split into possibly non-overlapping ranges
-			while ( true )
+			// split into possibly non-overlapping ranges, up to the merged range's end
+			while ( start <= rangeMerged.End )
 			{
 				int end = rangeMerged.End;
 				ArrayList feedbacks = rangeMerged.Feedbacks;
@@ -303,8 +303,8 @@ namespace VelteVel.Views
 					}
 				}
 
-				// When no feedback removal happened, the list never shrinks, so the loop depends
-				// on some feedback ending in each span to finish.
+				// A feedback that ends in no span is never removed; the loop then ends at the
+				// merged range's end.
 				if ( feedbacks.Count == 0 )
 					break;
 
