@@ -643,8 +643,8 @@ namespace VelteVel.Views
 
         /// <summary>
         /// Returns the paragraph around a text position, bounded by the newline before it and the
-        /// newline after it, or by the text's start and end. Length counts End inclusively: with newlines at 9 and 20, Start is 10,
-        /// End is 19 and Length is 10.
+        /// newline after it, or by the text's start and end. Length counts End inclusively: with
+        /// newlines at 9 and 20, Start is 10, End is 19 and Length is 10.
         /// </summary>
         private Range GetParagraphRange(int intTextPosition)
         {
